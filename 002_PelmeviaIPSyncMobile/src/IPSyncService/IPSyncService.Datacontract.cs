@@ -1,0 +1,20 @@
+namespace Pelmevia.IPSyncMobile.IPSyncService
+{
+    /// <summary>
+    /// The values are flags but none is zero. A value such as Upload | Download matches neither
+    /// equality check in OnOperationProgress and gets the plain percent text.
+    /// </summary>
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="IPSyncOperation.IPSyncDataTransferDirection", Namespace="http://schemas.datacontract.org/2004/07/Pelmevia.IPSync")]
+    [System.FlagsAttribute()]
+    public enum IPSyncOperationIPSyncDataTransferDirection {
+        
+        /// <remarks/>
+        None = 1,
+        
+        /// <remarks/>
+        Upload = 2,
+        
+        /// <remarks/>
+        Download = 4,
+    }
+}
