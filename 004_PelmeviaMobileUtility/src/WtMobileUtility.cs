@@ -254,6 +254,11 @@ namespace Pelmevia.Mobile.Utility
             }
             return sTemp3;
         }
+
+        public static string[] BreakUpString(string sOrig, string sDelimiter)
+        {
+            return sOrig.Split(new string[] { sDelimiter }, StringSplitOptions.None);
+        }
         #endregion Utilities and shared procedures
 
     }
