@@ -12,6 +12,12 @@ namespace Pelmevia.Generated
         
         // variables to hold table name and column information
         public const string dbTableName = "carrier";
+        public const string ObjectName = dbTableName;
+        /// <summary>The column names callers build SQL from.</summary>
+        public static class DBField
+        {
+            public const string CarrierId = cnCarrierId;
+        }
         
         /// <summary>
         /// Column names used in SQL and as field keys; they must match the table exactly.

@@ -11,6 +11,11 @@ namespace Pelmevia.Generated
 		// constants for the name of the table and its columns
 
 		public const string dbTableName = "company_options";
+		/// <summary>The column names callers build SQL from.</summary>
+		public static class DBField
+		{
+		    public const string CompanyId = cnCompanyId;
+		}
 
 		public const string cnCompanyId = "company_id";
 		public const string cnSignatureRequired = "signature_required";

@@ -13,6 +13,13 @@ namespace Pelmevia.Generated
         
         // variables to hold table name and column information
         public const string dbTableName = "custom_values";
+        /// <summary>The column names callers build SQL from.</summary>
+        public static class FN
+        {
+            public const string CustomField = cnCustomField;
+            public const string FormId = cnFormId;
+            public const string RecordStatus = cnRecordStatus;
+        }
         
         /// <summary>
         /// Column names used in SQL and as field keys; they must match the table exactly.

@@ -12,6 +12,11 @@ namespace Pelmevia.Generated
     {
         // variables to hold table name and column information
         public const string dbTableName = "customer_label";
+        /// <summary>The column names callers build SQL from.</summary>
+        public static class FN
+        {
+            public const string RecordStatus = cnRecordStatus;
+        }
         
         /// <summary>
         /// Column names used in SQL and as field keys; renaming one here without changing the table

@@ -12,6 +12,13 @@ namespace Pelmevia.Generated
 	{
 		// Table Name
 		public const string dbTableName = "form_field_meta";
+		/// <summary>The column names callers build SQL from.</summary>
+		public static class FN
+		{
+		    public const string FormId = cnFormId;
+		    public const string IsCustFieldDefinition = cnIsCustFieldDefinition;
+		    public const string RecordStatus = cnRecordStatus;
+		}
 
 		// Columns
 		public const string cnFormId = "form_id";

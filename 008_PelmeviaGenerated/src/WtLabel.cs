@@ -12,6 +12,11 @@ namespace Pelmevia.Generated
 	{
 		// Table Name
 		public const string dbTableName = "label";
+		/// <summary>The column names callers build SQL from.</summary>
+		public static class FN
+		{
+		    public const string RecordStatus = cnRecordStatus;
+		}
 
 		// Columns
 		public const string cnLabelId = "label_id";

@@ -19,6 +19,13 @@ namespace Pelmevia.Generated
         /// the retrieve SQL will name a table that does not exist.
         /// </summary>
         public const string dbTableName = "location";
+        public const string ObjectName = dbTableName;
+        /// <summary>The column names callers build SQL from.</summary>
+        public static class DBField
+        {
+            public const string Code = cnCode;
+            public const string LocationId = cnLocationId;
+        }
 
         /// <summary>
         /// These constants are the column names used by AddField and by every property. Renaming

@@ -11,6 +11,13 @@ namespace Pelmevia.Generated
 		// constants for the name of the table and its columns
 
 		public const string dbTableName = "notes";
+		/// <summary>The column names callers build SQL from.</summary>
+		public static class DBField
+		{
+		    public const string CompanyId = cnCompanyId;
+		    public const string NoteId = cnNoteId;
+		    public const string RecordStatus = cnRecordStatus;
+		}
 
 		public const string cnNoteId = "note_id";
 		public const string cnNoteText = "note_text";

@@ -14,6 +14,21 @@ public class WtPackage : WtTableObject {
   /// Table name passed to SetTableName, so it must match the database table exactly.
   /// </summary>
   public const string dbTableName = "package";
+  public const string ObjectName = dbTableName;
+  /// <summary>The column names callers build SQL from.</summary>
+  public static class DBField
+  {
+      public const string CompanyId = cnCompanyId;
+      public const string LocationId = cnLocationId;
+      public const string PackageId = cnPackageId;
+      public const string PackageStatusId = cnPackageStatusId;
+      public const string ProcessorId = cnProcessorId;
+      public const string RecipientId = cnRecipientId;
+      public const string RecordStatus = cnRecordStatus;
+      public const string RouteId = cnRouteId;
+      public const string SiteId = cnSiteId;
+      public const string TrackNumber = cnTrackNumber;
+  }
 
   /// <summary>
   /// Column-name constants serve both as the database column names and as the keys for the base

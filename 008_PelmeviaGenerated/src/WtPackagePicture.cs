@@ -12,6 +12,19 @@ namespace Pelmevia.Generated
     {
         // variables to hold table name and column information
         public const string dbTableName = "package_picture";
+        public const string ObjectName = dbTableName;
+        /// <summary>The column names callers build SQL from.</summary>
+        public static class DBField
+        {
+            public const string CompanyId = cnCompanyId;
+            public const string EditStatus = cnEditStatus;
+            public const string Filename = cnFilename;
+            public const string PackageId = cnPackageId;
+            public const string Picture = cnPicture;
+            public const string PictureId = cnPictureId;
+            public const string PicturePosition = cnPicturePosition;
+            public const string RecordStatus = cnRecordStatus;
+        }
         
         /// <summary>
         /// Column names used in SQL and as field keys. The row_id, edit_status and processed

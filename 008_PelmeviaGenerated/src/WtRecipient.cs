@@ -13,6 +13,16 @@ namespace Pelmevia.Generated
 	{
 		// Table Name
 		public const string dbTableName = "recipient";
+		public const string ObjectName = dbTableName;
+		/// <summary>The column names callers build SQL from.</summary>
+		public static class DBField
+		{
+		    public const string CompanyId = cnCompanyId;
+		    public const string FirstName = cnFirstName;
+		    public const string LastName = cnLastName;
+		    public const string RecipientId = cnRecipientId;
+		    public const string RecordStatus = cnRecordStatus;
+		}
 
 		// Columns
 		public const string cnRecipientId = "recipient_id";

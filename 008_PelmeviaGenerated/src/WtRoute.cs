@@ -11,6 +11,13 @@ namespace Pelmevia.Generated {
         
         // variables to hold table name and column information
         public const string dbTableName = "route";
+        public const string ObjectName = dbTableName;
+        /// <summary>The column names callers build SQL from.</summary>
+        public static class DBField
+        {
+            public const string RouteId = cnRouteId;
+            public const string RouteName = cnRouteName;
+        }
         /// <summary>
         /// Column names used in SQL; route_id is also the column that links this table to
         /// route_stop.

@@ -17,6 +17,13 @@ namespace Pelmevia.Generated
         /// The table name is plural here, "sites", while the location table is singular.
         /// </summary>
         public const string dbTableName = "sites";
+        public const string ObjectName = dbTableName;
+        /// <summary>The column names callers build SQL from.</summary>
+        public static class DBField
+        {
+            public const string SiteId = cnSiteId;
+            public const string SiteName = cnSiteName;
+        }
 
         /// <summary>
         /// These column names must match the database columns. description and the usrdef* names

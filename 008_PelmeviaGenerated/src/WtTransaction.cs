@@ -13,6 +13,16 @@ public class WtTransaction : WtTableObject {
   /// The table is named transactions in the plural, unlike the class name.
   /// </summary>
   public const string dbTableName = "transactions";
+  public const string ObjectName = dbTableName;
+  /// <summary>The column names callers build SQL from.</summary>
+  public static class DBField
+  {
+      public const string CompanyId = cnCompanyId;
+      public const string PackageId = cnPackageId;
+      public const string RecordStatus = cnRecordStatus;
+      public const string TransDate = cnTransDate;
+      public const string TransType = cnTransType;
+  }
 
   /// <summary>
   /// Column-name constants serve both as the database column names and as the keys for the base

@@ -12,6 +12,13 @@ namespace Pelmevia.Generated
 	{
 		// Table Name
 		public const string dbTableName = "transaction_to_note";
+		/// <summary>The column names callers build SQL from.</summary>
+		public static class DBField
+		{
+		    public const string CompanyId = cnCompanyId;
+		    public const string RecordStatus = cnRecordStatus;
+		    public const string TransactionId = cnTransactionId;
+		}
 
 		// Columns
 		public const string cnTransactionId = "transaction_id";

@@ -147,6 +147,11 @@ namespace Pelmevia.Generated
             return PopulateArray(WtDbConnectionMgr.ExecuteSql((WtSqlBase)GetRetrieveSql()));
         }
 
+        public WtUser[] RetrieveArray(SqlCeConnection sqlConn)
+        {
+            return RetrieveArray(sqlConn, null);
+        }
+
         /// <summary>
         /// Runs inside the caller's connection and transaction.
         /// </summary>

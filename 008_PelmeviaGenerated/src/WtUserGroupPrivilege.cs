@@ -57,6 +57,10 @@ public class WtUserGroupPrivilege : WtTableObject {
     return PopulateArray(WtDbConnectionMgr.ExecuteSql(GetRetrieveSql()));
   }
 
+  public WtUserGroupPrivilege[] RetrieveArray(SqlCeConnection sqlConn) {
+    return RetrieveArray(sqlConn, null);
+  }
+
   public WtUserGroupPrivilege[] RetrieveArray(SqlCeConnection sqlConn,
                         SqlCeTransaction sqlTran) {
     return PopulateArray(WtDbConnectionMgr.ExecuteSql(sqlConn,
