@@ -41,7 +41,9 @@ namespace Pelmevia.IPSyncMobile
             Unknown = 0,
             Paused,
             Idle,
-            Working
+            Working,
+            // The background queue only uploads, so its working state is the uploading state.
+            Uploading = Working
         };
 
         public enum IPSyncTransferDirection
@@ -55,7 +57,8 @@ namespace Pelmevia.IPSyncMobile
         {
             Unknown = 0,
             NotConnected,
-            Connected
+            Connected,
+            NetworkAvailable = Connected
         };
 
         #endregion
@@ -598,7 +601,7 @@ namespace Pelmevia.IPSyncMobile
                 }
 
                 chunkBeginPosition = 0;
-                stream.Close();
+                stream.Flush();
                 sw.Close();
                 stream = null;
                 sw = null;
@@ -628,7 +631,7 @@ namespace Pelmevia.IPSyncMobile
                 AddError(ref ret, new PelmeviaError() { StackTrace = e.StackTrace, Source = "DoDownload", ErrorDesc = e.Message });
                 if (stream != null)
                 {
-                    stream.Close();
+                    stream.Flush();
                 }
                 if (sw != null)
                 {

@@ -21,7 +21,7 @@ CREATE TABLE company (
 
 CREATE TABLE company_options (
     company_id int,
-    signature_required nvarchar(255),
+    signature_required bit,
     serialized_number int,
     record_status int,
     time_mobile_data_stale int,

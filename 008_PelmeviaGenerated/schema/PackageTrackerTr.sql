@@ -13,7 +13,7 @@ CREATE TABLE package (
     recipient_id int,
     processor_id int,
     sender nvarchar(255),
-    emailed nvarchar(255),
+    emailed bit,
     package_status_id int,
     date_updated datetime,
     usrdefdate1 datetime,

@@ -115,7 +115,7 @@ namespace Pelmevia.DataAccess.SqlCe
 
         private string KeyCriteria(List<SqlCeParameter> parms)
         {
-            if (m_listKeyFields.Count == 0) throw new InvalidOperationException("No key fields set for " + m_sTableName);
+            if (m_listKeyFields.Count == 0) return string.Empty;
             return " WHERE " + string.Join(" AND ", m_listKeyFields.Select(k => k + " = " + Parameter(parms, k)).ToArray());
         }
 
@@ -131,7 +131,7 @@ namespace Pelmevia.DataAccess.SqlCe
             return Retrieve(sqlConn, null);
         }
 
-        /// <summary>Reads the row the key fields match; false where there is none.</summary>
+        /// <summary>Reads the (first) row the key fields match; false where there is none.</summary>
         public bool Retrieve(SqlCeConnection sqlConn, SqlCeTransaction sqlTran)
         {
             List<SqlCeParameter> parms = new List<SqlCeParameter>();
@@ -166,7 +166,7 @@ namespace Pelmevia.DataAccess.SqlCe
         {
             List<SqlCeParameter> parms = new List<SqlCeParameter>();
             List<string> fields = m_listFields.Where(f => m_dictValues.ContainsKey(f) && !m_listKeyFields.Contains(f)).ToList();
-            if (fields.Count == 0) return false;
+            if (fields.Count == 0 || m_listKeyFields.Count == 0) return false;
             string sSql = "UPDATE " + m_sTableName + " SET " + string.Join(", ", fields.Select(f => f + " = " + Parameter(parms, f)).ToArray()) + KeyCriteria(parms);
             WtDbConnectionMgr.ExecuteSqlWithParameters(sqlConn, sqlTran, sSql, parms);
             return true;
@@ -179,6 +179,7 @@ namespace Pelmevia.DataAccess.SqlCe
 
         public bool Delete(SqlCeConnection sqlConn, SqlCeTransaction sqlTran)
         {
+            if (m_listKeyFields.Count == 0) throw new InvalidOperationException("No key fields set for " + m_sTableName);
             List<SqlCeParameter> parms = new List<SqlCeParameter>();
             WtDbConnectionMgr.ExecuteSqlWithParameters(sqlConn, sqlTran, "DELETE FROM " + m_sTableName + KeyCriteria(parms), parms);
             return true;

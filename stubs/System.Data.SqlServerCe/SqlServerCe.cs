@@ -292,7 +292,7 @@ namespace System.Data.SqlServerCe
         {
             // Split into quoted strings (left as they are) and the rest.
             List<string> parts = new List<string>();
-            foreach (Match m in Regex.Matches(sSql, @"'(?:[^']|'')*'|[^']+"))
+            foreach (Match m in Regex.Matches(sSql, @"'(?:[^']|'')*'|[^']+|'"))
             {
                 parts.Add(m.Value);
             }

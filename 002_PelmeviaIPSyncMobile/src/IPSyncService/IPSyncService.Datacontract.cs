@@ -16,5 +16,14 @@ namespace Pelmevia.IPSyncMobile.IPSyncService
         
         /// <remarks/>
         Download = 4,
+
+        /// <summary>The device asks for a file (the server answers Download).</summary>
+        Incomming = 8,
+
+        /// <summary>The device sends its request in the operation itself.</summary>
+        Outgoing = 16,
+
+        /// <summary>The device sends a file (the server answers Upload).</summary>
+        OutgoingFile = 32,
     }
 }
