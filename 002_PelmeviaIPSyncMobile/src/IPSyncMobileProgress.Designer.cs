@@ -47,7 +47,7 @@ namespace Pelmevia.IPSyncMobile
 
         private void InitialSetupUI()
         {
-            base.Invoke(new EventHandler(UpdateTitleUI), new Object[] { Title });
+            base.Invoke(new EventHandler(UpdateTitleUI), new Object[] { Title, EventArgs.Empty });
         }
 
         /// <summary>
@@ -56,10 +56,10 @@ namespace Pelmevia.IPSyncMobile
         /// </summary>
         public void UpdateProgress()
         {
-            progressPercent.Invoke(new EventHandler(UpdateProgressUI), new Object[] { ProgressPercent });
-            lblStatus.Invoke(new EventHandler(UpdateLblStatusUI), new Object[] { ProgressText });
-            lblConnected.Invoke(new EventHandler(UpdateLblConnectedUI), new Object[] { ConnectionStatus });
-            lblOperationName.Invoke(new EventHandler(UpdateLblOperationNameUI), new Object[] { OperationProgressName });
+            progressPercent.Invoke(new EventHandler(UpdateProgressUI), new Object[] { ProgressPercent, EventArgs.Empty });
+            lblStatus.Invoke(new EventHandler(UpdateLblStatusUI), new Object[] { ProgressText, EventArgs.Empty });
+            lblConnected.Invoke(new EventHandler(UpdateLblConnectedUI), new Object[] { ConnectionStatus, EventArgs.Empty });
+            lblOperationName.Invoke(new EventHandler(UpdateLblOperationNameUI), new Object[] { OperationProgressName, EventArgs.Empty });
         }
 
         private void UpdateProgressUI(object sender, EventArgs args)
@@ -87,7 +87,7 @@ namespace Pelmevia.IPSyncMobile
         //call this function to show the retry button
         public void ShowRetry(bool bShow)
         {
-            btnRetry.Invoke(new EventHandler(MakeRetryVisible), new Object[] { bShow });
+            btnRetry.Invoke(new EventHandler(MakeRetryVisible), new Object[] { bShow, EventArgs.Empty });
         }
 
         private void MakeRetryVisible(object sender, EventArgs args)
@@ -98,7 +98,7 @@ namespace Pelmevia.IPSyncMobile
         //call this function to show the close button
         public void ShowClose(bool bShow)
         {
-            btnRetry.Invoke(new EventHandler(MakeCloseVisible), new Object[] { bShow });
+            btnRetry.Invoke(new EventHandler(MakeCloseVisible), new Object[] { bShow, EventArgs.Empty });
         }
         private void MakeCloseVisible(object sender, EventArgs args)
         {

@@ -24,7 +24,9 @@ namespace Pelmevia.Mobile.Utility
         PPC_Symbol_Unknown,
         PPC_Unitech_Win_CE,
         PPC_PSC_Win_CE,
-        PPC_Generic
+        PPC_Generic,
+        PocketPC,
+        Windows7Phone
     };
 
     public partial class WtMobileUtility

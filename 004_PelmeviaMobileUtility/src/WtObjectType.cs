@@ -28,7 +28,12 @@ namespace Pelmevia.Mobile.Utility
         KitInfo = 19,
         CustomValue = 20,
         Recipient = 21,
-        Package = 22
+        Package = 22,
+        // The names the search form is opened with.
+        CustomField = CustomValue,
+        wObjLocation = Location,
+        wObjRecipient = Recipient,
+        wObjPackageList = Package
     }
 
     

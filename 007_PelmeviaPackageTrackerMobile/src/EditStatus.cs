@@ -7,6 +7,12 @@ namespace Pelmevia.PackageTracker.Mobile
     {
         Unchanged = 0,
         Updated = 1,
-        New = 2
+        New = 2,
+        // The names the rules use: a live or removed row's record_status (as
+        // WtPpcUtility.WtDatabaseRecordStatus.Active and Delete), and an edit waiting to upload.
+        Inserted = 1,
+        NotEdited = New,
+        Edited = Updated,
+        Deleted = 3
     }
 }

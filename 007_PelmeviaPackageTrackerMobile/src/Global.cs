@@ -571,7 +571,7 @@ namespace Pelmevia.PackageTracker.Mobile
         /// </summary>
         public static string AppPath
         {
-            get { return Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase); }
+            get { return Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath); }
         }
 
         /// <summary>

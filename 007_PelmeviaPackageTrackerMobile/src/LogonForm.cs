@@ -2,17 +2,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
-using Microsoft.WindowsMobile;
 using Microsoft.WindowsMobile.Status;
 using System.Data;
-using Resources;
 using Pelmevia.PackageTracker.Mobile.Utility;
 using Pelmevia.PackageTracker.Mobile.Rules;
-using Utility;
 using Pelmevia.Mobile.Resources;
 using Pelmevia.Utility;
 using Pelmevia.Mobile.Utility;
-using Pelmevia.Mobile.Scan;
 
 namespace Pelmevia.PackageTracker.Mobile
 {

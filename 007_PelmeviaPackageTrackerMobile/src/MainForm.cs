@@ -7,12 +7,10 @@ using Microsoft.WindowsCE.Forms;
 using Microsoft.WindowsMobile.Forms;
 using Pelmevia.PackageTracker.Mobile.Utility;
 using Pelmevia.PackageTracker.Mobile.Common;
-using Pelmevia.PackageTracker.Mobile.Reports;
-using Pelmevia.Data.Models;
 using Pelmevia.Mobile.Utility;
-using Pelmevia.Mobile.Common;
 using Pelmevia.IPSyncMobile;
 using Pelmevia.Mobile.Resources;
+using Pelmevia.Utility;
 
 namespace Pelmevia.PackageTracker.Mobile
 {

@@ -6,8 +6,6 @@ using System.Diagnostics;
 using Microsoft.WindowsMobile.Forms;
 using Microsoft.WindowsMobile.Status;
 using Microsoft.WindowsCE.Forms;
-using Pelmevia.PackageTracker.Mobile.Generated;
-using Pelmevia.Mobile.Common;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.PackageTracker.Mobile.Utility;
 using Pelmevia.Utility;

@@ -4,7 +4,6 @@ using System.Data.SqlServerCe;
 using Microsoft.WindowsCE.Forms;
 
 using Pelmevia.Mobile.Utility;
-using Pelmevia.Mobile.PpcUtility;
 using Pelmevia.Mobile.Resources;
 using Pelmevia.PackageTracker.Mobile.Utility;
 

@@ -8,7 +8,6 @@ using System.IO;
 
 using Pelmevia.Generated;
 using Pelmevia.PackageTracker.Mobile.Common;
-using Pelmevia.PackageTracker.Mobile.Controls;
 using Pelmevia.PackageTracker.Mobile.Rules;
 using Pelmevia.PackageTracker.Mobile.Utility;
 using Pelmevia.Mobile.Utility;
@@ -1124,22 +1123,22 @@ namespace Pelmevia.PackageTracker.Mobile
         private void PopulateStatusCombo()
         {
             WtDualObject obj = new WtDualObject();
-            obj.Id = Convert.ToInt32(WtPackageRules.PackageStatus.Received);
+            obj.Id = Convert.ToInt32(PackageStatus.Received);
             obj.Name = FieldNamesCache.GetFieldName(Field.receive);
             cbStatus.Items.Add(obj);
 
             obj = new WtDualObject();
-            obj.Id = Convert.ToInt32(WtPackageRules.PackageStatus.Hold);
+            obj.Id = Convert.ToInt32(PackageStatus.Hold);
             obj.Name = FieldNamesCache.GetFieldName(Field.hold);
             cbStatus.Items.Add(obj);
 
             obj = new WtDualObject();
-            obj.Id = Convert.ToInt32(WtPackageRules.PackageStatus.OutForDelivery);
+            obj.Id = Convert.ToInt32(PackageStatus.OutForDelivery);
             obj.Name = FieldNamesCache.GetFieldName(Field.enroute);
             cbStatus.Items.Add(obj);
 
             obj = new WtDualObject();
-            obj.Id = Convert.ToInt32(WtPackageRules.PackageStatus.Delivered);
+            obj.Id = Convert.ToInt32(PackageStatus.Delivered);
             obj.Name = FieldNamesCache.GetFieldName(Field.deliver);
             cbStatus.Items.Add(obj);
         }
@@ -2198,7 +2197,7 @@ namespace Pelmevia.PackageTracker.Mobile
             else
             {
                 pkg.PackageId = 0;
-                pkg.PackageStatusId = (int) WtPackageRules.PackageStatus.Received;
+                pkg.PackageStatusId = (int) PackageStatus.Received;
             }
             pkg.TrackNumber = txtTrackingNumber.Text.Trim();
 

@@ -14,7 +14,7 @@ using Pelmevia.PackageTracker.Mobile.Rules;
 using Pelmevia.PackageTracker.Mobile.Utility;
 using System.Resources;
 using Pelmevia.Utility;
-using Global = Pelmevia.PackageTracker.Mobile.Utility.Global;
+using Global = Pelmevia.PackageTracker.Mobile.Global;
 namespace Pelmevia.PackageTracker.Mobile
 {
     /// <summary>

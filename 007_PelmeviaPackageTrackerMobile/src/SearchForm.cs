@@ -1464,8 +1464,8 @@ public class SearchForm : ScannableBaseForm
                 {
                     // If the key does not exist it is created and then opened again before the
                     // value is written.
-                    PelmeviaRegistry.KeyDisposition RegResult = PelmeviaRegistry.KeyDisposition.CreatedNew;
-                    PelmeviaRegistry.CreateKey(RootKey, "\\SOFTWARE\\Apps\\Pelmevia PackageTrackerMobile", string.Empty, ref RegResult);
+                    PelmeviaRegistry.KeyDisposition RegResult = PelmeviaRegistry.KeyDisposition.CreatedNewKey;
+                    PelmeviaRegistry.CreateKey(RootKey, "\\SOFTWARE\\Apps\\Pelmevia PackageTrackerMobile", string.Empty, out RegResult);
                     hReg = PelmeviaRegistry.OpenKey(RootKey, "\\SOFTWARE\\Apps\\Pelmevia PackageTrackerMobile");
                     if (hReg != 0)
                     {

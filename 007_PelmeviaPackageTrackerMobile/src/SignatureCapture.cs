@@ -11,10 +11,8 @@ using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using OpenNETCF.Drawing;
 using OpenNETCF.Drawing.Imaging;
-using UtilityCF;
 using Pelmevia.Utility;
 using Pelmevia.Mobile.CustomControl;
-using Environment = UtilityCF.Environment;
 using Pelmevia.PackageTracker.Mobile.Rules;
 using Pelmevia.PackageTracker.Mobile.Utility;
 

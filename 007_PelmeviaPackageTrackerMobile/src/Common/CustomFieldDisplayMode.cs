@@ -6,6 +6,7 @@ namespace Pelmevia.PackageTracker.Mobile.Common
     public enum CustomFieldDisplayMode
     {
         New = 0,
+        Add = New,
         Edit = 1,
         Read = 2
     }

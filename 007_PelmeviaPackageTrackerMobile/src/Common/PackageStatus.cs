@@ -14,6 +14,11 @@ namespace Pelmevia.PackageTracker.Mobile.Common
         Enroute = 200,
         Hold = 300,
         Deliver = 400,
-        Edit = 500
+        Edit = 500,
+        received = Receive, Received = Receive,
+        enroute = Enroute, OutForDelivery = Enroute,
+        hold = Hold,
+        delivered = Deliver, Delivered = Deliver,
+        carrierupdate = Edit
     }
 }

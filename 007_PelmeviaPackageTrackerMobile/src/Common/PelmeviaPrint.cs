@@ -5,7 +5,6 @@ using Pelmevia.PackageTracker.Mobile.Utility;
 using System.Windows.Forms;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.Utility;
-using Pelmevia.Print;
 using Pelmevia.PackageTracker.Mobile.Common;
 using System.Threading;
 

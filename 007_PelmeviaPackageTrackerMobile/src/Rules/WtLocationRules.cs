@@ -5,7 +5,6 @@
  using System.Linq;
 
  using Pelmevia.DataAccess.SqlCe;
- using Pelmevia.Mobile.Data;
  using Pelmevia.Mobile.Utility;
  using Pelmevia.PackageTracker.Mobile.Utility;
  using Pelmevia.Utility;
@@ -18,6 +17,12 @@
     /// </summary>
     public class WtLocationRules
     {
+        public enum ReturnCode
+        {
+            MultipleMatches = WtRulesResultCodes.LocationCodeHasMultipleMatches,
+            NoLocation = WtRulesResultCodes.LocationCodeHasNoMatches
+        }
+
         private int m_nCompanyId;
 
         /// <summary>

@@ -29,6 +29,16 @@ namespace Pelmevia.PackageTracker.Mobile.Rules
     private const int EC_E_SIGNATURE_IS_NEEDED = -52701;
     private const int HIDDEN_TRANSACTION = -999;
 
+    public const int SignatureRequired = WtRulesResultCodes.SignatureRequired;
+
+    public enum ReturnCode
+    {
+      Success = WtRulesResultCodes.Success,
+      DupTrackNumber = WtRulesResultCodes.PackageDuplicateError,
+      PackageIdNotExist = WtRulesResultCodes.PackageFailToRetrieveError,
+      PackageStatusNotAllowed = WtRulesResultCodes.PackageStatusNotAllowed
+    }
+
     #endregion
 
     #region Members

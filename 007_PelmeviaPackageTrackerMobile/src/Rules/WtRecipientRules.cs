@@ -18,6 +18,12 @@ namespace Pelmevia.PackageTracker.Mobile.Rules
 {
     public class WtRecipientRules
     {
+        public enum ReturnCode
+        {
+            MultipleMatches = WtRulesResultCodes.RecipientHasMultipleMatches,
+            NoRecipient = WtRulesResultCodes.RecipientHasNoMatches
+        }
+
         private Int32 m_nCompanyId;
 
         public WtRecipientRules(Int32 nCompanyId)

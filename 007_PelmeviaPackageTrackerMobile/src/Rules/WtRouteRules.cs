@@ -8,8 +8,6 @@ using Pelmevia.Utility;
 using Pelmevia.DataAccess.SqlCe;
 using Pelmevia.Mobile;
 using Pelmevia.Mobile.Utility;
-using Pelmevia.PackageTracker.Generated.Generated;
-using Pelmevia.PackageTracker.Generated.Generated.SqlCe;
 using Pelmevia.PackageTracker.Mobile.Utility;
 
 namespace Pelmevia.PackageTracker.Mobile.Rules

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Data.SqlServerCe;
 using Pelmevia.Utility;
-using Pelmevia.Print;
 using Pelmevia.DataAccess;
 using Pelmevia.DataAccess.SqlCe;
 using Pelmevia.Generated;

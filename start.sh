@@ -1,0 +1,33 @@
+#!/usr/bin/env bash
+# Starts a program of the project under Mono, after `dotnet build PackageTrackerMobile.sln`:
+#   ./start.sh device      the device program, against the IPSync stand-in (started if needed)
+#   ./start.sh server      the IPSync stand-in alone
+# Without a display it runs on Xvfb.
+set -eu
+top=$(cd "$(dirname "$0")" && pwd)
+server="$top/stubs/IPSyncServer/bin/Debug/IPSyncServer.exe"
+port=${IPSYNC_PORT:-8731}
+
+answers() { (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; }
+start_server() {
+  answers && return 0
+  mono "$server" "$port" &
+  for i in $(seq 50); do answers && return 0; sleep 0.2; done
+}
+display() {
+  if [ -z "${DISPLAY:-}" ]; then
+    Xvfb :90 -screen 0 1024x768x24 >/dev/null 2>&1 &
+    export DISPLAY=:90
+    sleep 1
+  fi
+}
+
+case "${1:-device}" in
+  server) exec mono "$server" "$port" ;;
+  device)
+    start_server
+    display
+    cd "$top/007_PelmeviaPackageTrackerMobile/bin/Debug"
+    exec mono Pelmevia.PackageTracker.Mobile.exe ;;
+  *) echo "usage: $0 [device|server]"; exit 2 ;;
+esac

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Xml.Linq;
+using Pelmevia.PackageTracker.Mobile;
+using Pelmevia.PackageTracker.Mobile.Utility;
+using Pelmevia.Utility;
+
+namespace Pelmevia.Tests
+{
+    /// <summary>
+    /// The device program's surroundings for a test: a Service.Config beside it that points at
+    /// the IPSync stand-in and at database files in a folder of the test's own.
+    /// </summary>
+    public sealed class DeviceProgram : IDisposable
+    {
+        public string Folder { get; } = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
+
+        public DeviceProgram(params XElement[] settings)
+        {
+            TestServer.EnsureRunning();
+            Directory.CreateDirectory(Folder);
+            XElement config = new XElement("PTServiceM",
+                new XElement("ServiceUrl", TestServer.Url),
+                new XElement("ServiceLogin", "device1"),
+                new XElement("ServicePassword", PelmeviaCrypt.Encrypt("sync1")),
+                new XElement("DataDownloaded", "false"),
+                new XElement("SDF",
+                    new XElement("PackageTrackerData", Path.Combine(Folder, "PackageTrackerData.sdf")),
+                    new XElement("PackageTrackerTr", Path.Combine(Folder, "PackageTrackerTr.sdf"))));
+            foreach (XElement setting in settings)
+            {
+                config.Elements(setting.Name).Remove();
+                if (!setting.IsEmpty || setting.HasAttributes) config.Add(setting);
+            }
+            config.Save(Path.Combine(Global.AppPath, "Service.Config"));
+        }
+
+        /// <summary>Start-up as the program does it: sync engines, first download, databases, device info.</summary>
+        public void Start()
+        {
+            PTSync.Init();
+            if (!Global.DataDownloaded)
+            {
+                if (ScreenUser.Answering(() => PTSync.GetData(true)) != PTSync.GetDataResult.Success)
+                {
+                    throw new InvalidOperationException("The first download failed: " + string.Join(" / ", ScreenUser.Messages));
+                }
+            }
+            WtPpcUtility.InitializeSdfConnections();
+            Global.InitDeviceInfo();
+        }
+
+        public void Dispose()
+        {
+            if (PTSync.mobiSync != null) PTSync.mobiSync.Shutdown();
+            if (PTSync.opMan != null) PTSync.opMan.ShutDown();
+            PTSync.mobiSync = null;
+            PTSync.opMan = null;
+            WtPpcUtility.CloseSdfConnections();
+            WtPpcUtility.UserLoggedOn = null;
+            WtPpcUtility.NeedToValidateUserLicense = false;
+        }
+    }
+}
