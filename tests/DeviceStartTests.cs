@@ -28,7 +28,7 @@ namespace Pelmevia.Tests
             {
                 device.Start();
                 Assert.True(Global.DataDownloaded);
-                Assert.Equal(3, (int)Scalar(WtPpcUtility.cnData, "select count(*) from users"));
+                Assert.Equal(4, (int)Scalar(WtPpcUtility.cnData, "select count(*) from users"));
                 Assert.True((int)Scalar(WtPpcUtility.cnTr, "select count(*) from recipient where recipient_id > 0") >= 2);
 
                 // Tools > Download Data brings the server's data back over local changes.

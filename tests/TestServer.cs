@@ -13,16 +13,19 @@ namespace Pelmevia.Tests
     public static class TestServer
     {
         private static readonly object m_Lock = new object();
-        private static Process m_Process;
+        private static readonly System.Collections.Generic.List<Process> m_Processes = new System.Collections.Generic.List<Process>();
 
         public static string Url
         {
             get { return Environment.GetEnvironmentVariable("IPSYNC_URL") ?? "http://127.0.0.1:8731/"; }
         }
 
-        private static bool Answers()
+        /// <summary>A second stand-in whose minimum app version is above the device program's.</summary>
+        public const string UpgradeUrl = "http://127.0.0.1:8732/";
+
+        private static bool Answers(string sUrl)
         {
-            Uri uri = new Uri(Url);
+            Uri uri = new Uri(sUrl);
             try
             {
                 using (TcpClient client = new TcpClient())
@@ -39,13 +42,19 @@ namespace Pelmevia.Tests
 
         public static void EnsureRunning()
         {
+            EnsureRunning(Url, string.Empty);
+        }
+
+        public static void EnsureRunning(string sUrl, string sMinimumAppVersion)
+        {
             lock (m_Lock)
             {
-                if (m_Process != null || Answers()) return;
+                if (Answers(sUrl)) return;
                 string sExe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "IPSyncServer", "bin", "Debug", "IPSyncServer.exe"));
-                m_Process = Process.Start(new ProcessStartInfo("mono", "\"" + sExe + "\" " + new Uri(Url).Port) { UseShellExecute = false });
-                AppDomain.CurrentDomain.ProcessExit += (s, e) => m_Process.Kill();
-                for (int i = 0; i < 100 && !Answers(); i++) Thread.Sleep(100);
+                Process process = Process.Start(new ProcessStartInfo("mono", "\"" + sExe + "\" " + new Uri(sUrl).Port + " " + sMinimumAppVersion) { UseShellExecute = false });
+                if (m_Processes.Count == 0) AppDomain.CurrentDomain.ProcessExit += (s, e) => m_Processes.ForEach(p => p.Kill());
+                m_Processes.Add(process);
+                for (int i = 0; i < 100 && !Answers(sUrl); i++) Thread.Sleep(100);
             }
         }
     }

@@ -1,17 +1,20 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.IO.Ports;
 using System.Xml.Linq;
 
 namespace Pelmevia.PackageTracker.Mobile
 {
     /// <summary>
-    /// Sends print jobs to the label printer on a serial port. The port settings are kept in
-    /// PrinterConfig.xml beside the program, written by the printer setup form.
+    /// Sends print jobs to the label printer on a serial port (a device path such as /dev/ttyS0).
+    /// The port settings are kept in PrinterConfig.xml beside the program, written by the printer
+    /// setup form.
     /// </summary>
     public static class WtPrinterCommand
     {
-        private static SerialPort m_Port;
+        private static FileStream m_Port;
 
         public static string ConfigFile
         {
@@ -63,15 +66,25 @@ namespace Pelmevia.PackageTracker.Mobile
             if (!File.Exists(ConfigFile)) SaveConfig();
         }
 
-        /// <summary>Opens the port: 1 when it is open, 0 when it could not be.</summary>
+        /// <summary>
+        /// Opens the port: 1 when it is open, 0 when it could not be. The line is set up with stty
+        /// and written as a file, which serves a serial device and a pseudo-terminal alike.
+        /// </summary>
         public static int ConnectPrinter()
         {
             try
             {
                 InitPrinting();
                 DisconnectPrinter();
-                m_Port = new SerialPort(PortName, BaudRate, Parity, DataBits, StopBits) { Handshake = Handshake, WriteTimeout = 5000 };
-                m_Port.Open();
+                string sParity = Parity == Parity.None ? "-parenb" : Parity == Parity.Odd ? "parenb parodd" : "parenb -parodd";
+                string sHandshake = Handshake == Handshake.None ? "-crtscts -ixon -ixoff" : Handshake == Handshake.XOnXOff ? "-crtscts ixon ixoff" : "crtscts";
+                string sArgs = string.Format("-F {0} {1} cs{2} {3} {4} {5} raw -echo", PortName, BaudRate, DataBits, StopBits == StopBits.Two ? "cstopb" : "-cstopb", sParity, sHandshake);
+                using (Process stty = Process.Start(new ProcessStartInfo("stty", sArgs) { UseShellExecute = false }))
+                {
+                    stty.WaitForExit();
+                    if (stty.ExitCode != 0) throw new IOException("stty " + sArgs + " failed");
+                }
+                m_Port = new FileStream(PortName, FileMode.Open, FileAccess.Write);
                 return 1;
             }
             catch (Exception ex)
@@ -85,10 +98,11 @@ namespace Pelmevia.PackageTracker.Mobile
         /// <summary>Sends the first nLen characters; returns how many were sent.</summary>
         public static int PrintWString(string sData, int nLen)
         {
-            if (m_Port == null || !m_Port.IsOpen) return 0;
-            string sText = sData.Substring(0, Math.Min(nLen, sData.Length));
-            m_Port.Write(sText);
-            return sText.Length;
+            if (m_Port == null) return 0;
+            byte[] bytes = Encoding.ASCII.GetBytes(sData.Substring(0, Math.Min(nLen, sData.Length)));
+            m_Port.Write(bytes, 0, bytes.Length);
+            m_Port.Flush();
+            return bytes.Length;
         }
 
         public static int DisconnectPrinter()

@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.WindowsMobile.Forms and Microsoft.WindowsMobile.Status: the device's
-// camera is a folder of pictures, named by the environment variable CAMERA_FOLDER. A capture hands
-// back the newest picture in it; without the folder there is no camera.
+// camera is a folder of pictures, named by the environment variable CAMERA_FOLDER. A capture takes
+// the newest picture in it as a new file under DefaultFileName in the temporary folder, as a
+// camera writes a new file; without the folder there is no camera.
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -37,7 +38,8 @@ namespace Microsoft.WindowsMobile.Forms
                 .Where(f => new[] { ".jpg", ".jpeg", ".png", ".bmp", ".gif" }.Contains(f.Extension.ToLowerInvariant()))
                 .OrderByDescending(f => f.LastWriteTimeUtc).FirstOrDefault();
             if (picture == null) return DialogResult.Cancel;
-            FileName = picture.FullName;
+            FileName = Path.Combine(Path.GetTempPath(), string.IsNullOrEmpty(DefaultFileName) ? Guid.NewGuid().ToString("N") + picture.Extension : DefaultFileName);
+            picture.CopyTo(FileName, true);
             return DialogResult.OK;
         }
     }

@@ -216,8 +216,14 @@ namespace Pelmevia.IPSyncServer
                         break;
                     case GET_CAB_FILE:
                         string sCab = Directory.GetFiles(m_sCabFolder, "*.cab").FirstOrDefault();
-                        if (sCab == null) op.ErrorList = new[] { Error("No CAB file on the server.") };
-                        else Serve(op, sCab);
+                        if (sCab == null)
+                        {
+                            op.ErrorList = new[] { Error("No CAB file on the server.") };
+                            break;
+                        }
+                        string sServed = WorkFile(Guid.NewGuid().ToString("N") + ".cab");
+                        File.Copy(sCab, sServed);
+                        Serve(op, sServed);
                         break;
                     default:
                         op.ErrorList = new[] { Error("Unknown command " + op.Command + ".") };

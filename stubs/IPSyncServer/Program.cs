@@ -1,7 +1,7 @@
 // Stand-in for the IPSync service, whose maker's server can't be had: a small SOAP 1.1 server on
 // 127.0.0.1 that answers the device's sync engine (contract IPackageTrackerServiceM) and the
 // desktop installer (contract IIPSync, as WCF's BasicHttpBinding sends it) from its own store.
-//   mono IPSyncServer.exe [port]      settings: IPSyncServer.exe.config
+//   mono IPSyncServer.exe [port [minimum app version]]      settings: IPSyncServer.exe.config
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -28,7 +28,7 @@ namespace Pelmevia.IPSyncServer
             Func<string, string> setting = key => ConfigurationManager.AppSettings[key];
             int nPort = args.Length > 0 ? int.Parse(args[0]) : int.Parse(setting("Port"));
             Store store = new Store(Path.Combine(sBase, setting("Store")), Path.Combine(sBase, setting("Seed")));
-            m_Service = new IPSyncService(store, Path.Combine(sBase, setting("Store"), "work"), new Version(setting("MinimumAppVersion")), Path.Combine(sBase, setting("CabFolder")));
+            m_Service = new IPSyncService(store, Path.Combine(sBase, setting("Store"), "work"), new Version(args.Length > 1 ? args[1] : setting("MinimumAppVersion")), Path.Combine(sBase, setting("CabFolder")));
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + nPort + "/");

@@ -26,6 +26,7 @@ INSERT INTO security_privileges (security_code, description, company_id) VALUES 
 INSERT INTO user_groups (group_id, group_name, group_description, record_status, company_id) VALUES (1, 'Administrators', 'Everything', 1, 1);
 INSERT INTO user_groups (group_id, group_name, group_description, record_status, company_id) VALUES (2, 'Mail Clerks', 'Mobile package handling', 1, 1);
 INSERT INTO user_groups (group_id, group_name, group_description, record_status, company_id) VALUES (3, 'Desk Staff', 'No mobile log on', 1, 1);
+INSERT INTO user_groups (group_id, group_name, group_description, record_status, company_id) VALUES (4, 'Couriers', 'Receive only', 1, 1);
 
 INSERT INTO user_group_privileges (group_id, security_code, record_status, company_id) VALUES (1, 'admin', 1, 1);
 INSERT INTO user_group_privileges (group_id, security_code, record_status, company_id) VALUES (1, 'mobility', 1, 1);
@@ -43,11 +44,14 @@ INSERT INTO user_group_privileges (group_id, security_code, record_status, compa
 INSERT INTO user_group_privileges (group_id, security_code, record_status, company_id) VALUES (2, 'delivery', 1, 1);
 INSERT INTO user_group_privileges (group_id, security_code, record_status, company_id) VALUES (2, 'recipient_new', 1, 1);
 INSERT INTO user_group_privileges (group_id, security_code, record_status, company_id) VALUES (3, 'receive', 1, 1);
+INSERT INTO user_group_privileges (group_id, security_code, record_status, company_id) VALUES (4, 'mobility', 1, 1);
+INSERT INTO user_group_privileges (group_id, security_code, record_status, company_id) VALUES (4, 'receive', 1, 1);
 
 -- users: log on to the device, and admin also to the desktop installer
 INSERT INTO users (user_id, last_name, first_name, user_logon, user_password, email, group_id, record_status, company_id) VALUES (1, 'Admin', 'Alex', 'admin', 'admin', 'admin@example.org', 1, 1, 1);
 INSERT INTO users (user_id, last_name, first_name, user_logon, user_password, email, group_id, record_status, company_id) VALUES (2, 'Clerk', 'Casey', 'clerk', 'clerk', 'clerk@example.org', 2, 1, 1);
 INSERT INTO users (user_id, last_name, first_name, user_logon, user_password, email, group_id, record_status, company_id) VALUES (3, 'Desk', 'Dana', 'desk', 'desk', 'desk@example.org', 3, 1, 1);
+INSERT INTO users (user_id, last_name, first_name, user_logon, user_password, email, group_id, record_status, company_id) VALUES (4, 'Courier', 'Cory', 'courier', 'courier', 'courier@example.org', 4, 1, 1);
 
 INSERT INTO carrier (carrier_id, carrier_name, description, company_id, record_status) VALUES (1, 'UPS', 'United Parcel Service', 1, 1);
 INSERT INTO carrier (carrier_id, carrier_name, description, company_id, record_status) VALUES (2, 'FedEx', 'Federal Express', 1, 1);
@@ -66,14 +70,34 @@ INSERT INTO recipient (recipient_id, first_name, last_name, email, department, s
 INSERT INTO recipient (recipient_id, first_name, last_name, email, department, site_id, location_id, record_status, company_id, edit_status, recipient_type) VALUES (2, 'Bob', 'Ray', 'bob.ray@example.org', 'Legal', 1, 3, 1, 1, 0, 1);
 
 -- field labels (label_name is a Field name) and the professional company's own wording
-INSERT INTO label (label_id, label_name, label, record_status) VALUES (1, 'trackingNumber', 'Tracking #', 1);
-INSERT INTO label (label_id, label_name, label, record_status) VALUES (2, 'recipient', 'Recipient', 1);
-INSERT INTO label (label_id, label_name, label, record_status) VALUES (3, 'location', 'Location', 1);
-INSERT INTO label (label_id, label_name, label, record_status) VALUES (4, 'carrier', 'Carrier', 1);
-INSERT INTO customer_label (customer_label_id, label_id, customer_label, company_id, record_status) VALUES (1, 1, 'Tracking No.', 1, 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (1, 'package', 'Package', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (2, 'trackingNumber', 'Tracking #', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (3, 'receive', 'Receive', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (4, 'deliver', 'Deliver', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (5, 'enroute', 'Enroute', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (6, 'hold', 'Hold', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (7, 'site', 'Site', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (8, 'location', 'Location', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (9, 'route', 'Route', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (10, 'carrier', 'Carrier', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (11, 'sender', 'Sender', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (12, 'status', 'Status', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (13, 'note', 'Note', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (14, 'customFields', 'Custom Fields', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (15, 'recipient', 'Recipient', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (16, 'recipientDepartment', 'Department', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (17, 'recipientManager', 'Manager', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (18, 'recipientTitle', 'Title', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (19, 'report', 'Report', 1);
+INSERT INTO label (label_id, label_name, label, record_status) VALUES (20, 'guestRecipient', 'Guest', 1);
+INSERT INTO customer_label (customer_label_id, label_id, customer_label, company_id, record_status) VALUES (1, 2, 'Tracking No.', 1, 1);
 
 -- custom fields of the package form
-INSERT INTO form (form_id, form_name, list_flag, record_status, company_id) VALUES (1, 'package', 'False', 1, 1);
-INSERT INTO form_field_meta (form_id, field, label, visible, required, field_length, data_type, sort_order, is_cust_field_definition, send_to_palm, record_status, company_id, usrdef_allow_user_key_in_value) VALUES (1, 'usrdeftext1', 'Cost Center', 'True', 'False', 20, 1, 1, 'True', 'True', 1, 1, 'True');
-INSERT INTO custom_values (form_id, custom_field, value, is_default, sort_order, record_status, company_id) VALUES (1, 'usrdeftext1', 'CC-100', 'True', 1, 1, 1);
-INSERT INTO custom_values (form_id, custom_field, value, is_default, sort_order, record_status, company_id) VALUES (1, 'usrdeftext1', 'CC-200', 'False', 2, 1, 1);
+INSERT INTO form (form_id, form_name, list_flag, record_status, company_id) VALUES (10, 'package', 'False', 1, 1);
+INSERT INTO form_field_meta (form_id, field, label, visible, required, field_length, data_type, sort_order, is_cust_field_definition, send_to_palm, record_status, company_id, usrdef_allow_user_key_in_value) VALUES (10, 'usrdeftext1', 'Cost Center', 'True', 'False', 20, 1, 1, 'True', 'True', 1, 1, 'True');
+INSERT INTO custom_values (form_id, custom_field, value, is_default, sort_order, record_status, company_id) VALUES (10, 'usrdeftext1', 'CC-100', 'True', 1, 1, 1);
+INSERT INTO custom_values (form_id, custom_field, value, is_default, sort_order, record_status, company_id) VALUES (10, 'usrdeftext1', 'CC-200', 'False', 2, 1, 1);
+
+-- custom fields of the recipient form
+INSERT INTO form (form_id, form_name, list_flag, record_status, company_id) VALUES (11, 'recipient', 'False', 1, 1);
+INSERT INTO form_field_meta (form_id, field, label, visible, required, field_length, data_type, sort_order, is_cust_field_definition, send_to_palm, record_status, company_id, usrdef_allow_user_key_in_value) VALUES (11, 'usrdeftext1', 'Badge Number', 'True', 'False', 20, 1, 1, 'True', 'True', 1, 1, 'True');
