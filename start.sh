@@ -1,9 +1,13 @@
 #!/usr/bin/env bash
 # Starts a program of the project under Mono, after `dotnet build PackageTrackerMobile.sln`:
 #   ./start.sh device      the device program, against the IPSync stand-in (started if needed)
+#   ./start.sh installer   the desktop installer, against the stand-in and the stand-in device
+#                          folder RAPI_DEVICE (default: Device beside the installer, created here)
 #   ./start.sh server      the IPSync stand-in alone
 # Without a display it runs on Xvfb.
 set -eu
+# The programs build Windows paths with backslashes; Mono maps them.
+export MONO_IOMAP=all
 top=$(cd "$(dirname "$0")" && pwd)
 server="$top/stubs/IPSyncServer/bin/Debug/IPSyncServer.exe"
 port=${IPSYNC_PORT:-8731}
@@ -29,5 +33,12 @@ case "${1:-device}" in
     display
     cd "$top/007_PelmeviaPackageTrackerMobile/bin/Debug"
     exec mono Pelmevia.PackageTracker.Mobile.exe ;;
-  *) echo "usage: $0 [device|server]"; exit 2 ;;
+  installer)
+    start_server
+    display
+    cd "$top/006_PelmeviaPackageTrackerMobileInst/bin/Debug"
+    export RAPI_DEVICE=${RAPI_DEVICE:-$PWD/Device}
+    mkdir -p "$RAPI_DEVICE"
+    exec mono Pelmevia.PackageTracker.MobileInstaller.exe ;;
+  *) echo "usage: $0 [device|installer|server]"; exit 2 ;;
 esac

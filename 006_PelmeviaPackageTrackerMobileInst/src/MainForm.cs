@@ -57,7 +57,7 @@ namespace Pelmevia.PackageTracker.MobileInstaller
             installer.SourcePath = m_sSourcePath;
             installer.WorkingPath = m_sWorkingPath;
             installer.DBInstallPath = "SDF";
-            installer.DBConnectionConfigFile = "Service.config";
+            installer.DBConnectionConfigFile = "Service.Config";
             installer.DeviceAppRootRegKey = "SOFTWARE\\Apps\\Pelmevia Package Tracker";
 
             try
@@ -362,7 +362,14 @@ namespace Pelmevia.PackageTracker.MobileInstaller
                                                                                                       System.Security.AccessControl.AccessControlType.Allow);
                 security.SetAccessRule(securityRule);
 
-                Directory.SetAccessControl(builder.ToString(), security);
+                try
+                {
+                    Directory.SetAccessControl(builder.ToString(), security);
+                }
+                catch (PlatformNotSupportedException)
+                {
+                    // Mono has no Windows access lists: the folder keeps its owner's permissions.
+                }
             }
 
             path = builder.ToString();
