@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Xml.Linq;
+using Pelmevia.IPSyncMobile;
 using Pelmevia.PackageTracker.Mobile;
 using Pelmevia.PackageTracker.Mobile.Utility;
 using Pelmevia.Utility;
@@ -50,10 +53,20 @@ namespace Pelmevia.Tests
             Global.InitDeviceInfo();
         }
 
+        /// <summary>Waits for a sync engine's thread to end, so it writes nothing into the next test.</summary>
+        private static void Join(IPSyncMobile.IPSyncMobile engine)
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            Thread thread = engine == null ? null : (Thread)typeof(IPSyncMobile.IPSyncMobile).GetField("m_IPSyncThread", flags).GetValue(engine);
+            if (thread != null) thread.Join(10000);
+        }
+
         public void Dispose()
         {
             if (PTSync.mobiSync != null) PTSync.mobiSync.Shutdown();
             if (PTSync.opMan != null) PTSync.opMan.ShutDown();
+            Join(PTSync.mobiSync);
+            if (PTSync.opMan != null) Join((IPSyncMobile.IPSyncMobile)typeof(IPSyncMobileSynchronousOperationManager).GetField("m_mobiSync", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PTSync.opMan));
             PTSync.mobiSync = null;
             PTSync.opMan = null;
             WtPpcUtility.CloseSdfConnections();

@@ -98,9 +98,28 @@ namespace Pelmevia.Tests
         {
             using (DeviceProgram device = new DeviceProgram(new XElement("ServiceUrl")))
             {
-                ScreenUser.Answering(() => { PackageTrackerMobile.Launch(); return 0; });
-                Assert.Contains(WtLanguageStrings.PACKAGETRACKER_MOBILE_SERVICECONFIG_NO_URL, ScreenUser.Messages);
+                // A start of its own, in a fresh application domain, as the program starts in a process of its own.
+                AppDomain domain = AppDomain.CreateDomain("device", null, AppDomain.CurrentDomain.SetupInformation);
+                try
+                {
+                    Launcher launcher = (Launcher)domain.CreateInstanceAndUnwrap(typeof(Launcher).Assembly.FullName, typeof(Launcher).FullName);
+                    Assert.Contains(WtLanguageStrings.PACKAGETRACKER_MOBILE_SERVICECONFIG_NO_URL, launcher.Launch());
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
                 Assert.False(File.Exists(Path.Combine(device.Folder, "PackageTrackerData.sdf")));
+            }
+        }
+
+        public class Launcher : MarshalByRefObject
+        {
+            /// <summary>Starts the program; returns the messages it showed.</summary>
+            public string[] Launch()
+            {
+                ScreenUser.Answering(() => { PackageTrackerMobile.Launch(); return 0; });
+                return ScreenUser.Messages.ToArray();
             }
         }
     }

@@ -24,21 +24,50 @@ namespace Pelmevia.Tests
             return sDevice;
         }
 
-        /// <summary>Types the service and login into the installer and clicks Install Program.</summary>
+        /// <summary>
+        /// Types the service and login into the installer and clicks Install Program. It runs in an
+        /// application domain of its own, as the installer runs in a process of its own: once the
+        /// device program's SOAP client has run in a process, Mono no longer reads the WCF binding
+        /// from the process's config file.
+        /// </summary>
         private static void Install(string sLogin, string sPassword)
         {
             TestServer.EnsureRunning();
-            MainForm form = new MainForm();
-            Type type = typeof(MainForm);
-            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            // As the form's Load does; the files to install lie beside the installer, here the test's folder.
-            type.GetField("m_sWorkingPath", flags).SetValue(form, form.GetDefaultWorkingPath());
-            type.GetField("m_sSourcePath", flags).SetValue(form, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PocketPC") + "\\");
-            ((TextBox)type.GetField("txtService", flags).GetValue(form)).Text = TestServer.Url;
-            ((TextBox)type.GetField("txtLogin", flags).GetValue(form)).Text = sLogin;
-            ((TextBox)type.GetField("txtPassword", flags).GetValue(form)).Text = sPassword;
-            ScreenUser.Answering(() => type.GetMethod("btnInstallAll_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty }));
-            form.Dispose();
+            AppDomainSetup setup = new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile
+            };
+            AppDomain domain = AppDomain.CreateDomain("installer", null, setup);
+            try
+            {
+                InstallerRun run = (InstallerRun)domain.CreateInstanceAndUnwrap(typeof(InstallerRun).Assembly.FullName, typeof(InstallerRun).FullName);
+                ScreenUser.Messages.Clear();
+                ScreenUser.Messages.AddRange(run.Install(TestServer.Url, sLogin, sPassword));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        public class InstallerRun : MarshalByRefObject
+        {
+            public string[] Install(string sUrl, string sLogin, string sPassword)
+            {
+                MainForm form = new MainForm();
+                Type type = typeof(MainForm);
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                // As the form's Load does; the files to install lie beside the installer, here the test's folder.
+                type.GetField("m_sWorkingPath", flags).SetValue(form, form.GetDefaultWorkingPath());
+                type.GetField("m_sSourcePath", flags).SetValue(form, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PocketPC") + "\\");
+                ((TextBox)type.GetField("txtService", flags).GetValue(form)).Text = sUrl;
+                ((TextBox)type.GetField("txtLogin", flags).GetValue(form)).Text = sLogin;
+                ((TextBox)type.GetField("txtPassword", flags).GetValue(form)).Text = sPassword;
+                ScreenUser.Answering(() => type.GetMethod("btnInstallAll_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty }));
+                form.Dispose();
+                return ScreenUser.Messages.ToArray();
+            }
         }
 
         [Fact]
@@ -47,7 +76,7 @@ namespace Pelmevia.Tests
             string sDevice = NewDevice();
             Install("admin", "admin");
 
-            Assert.Contains("Successfully installed Pelmevia Package Tracker mobile device application.", ScreenUser.Messages);
+            Assert.True(ScreenUser.Messages.Contains("Successfully installed Pelmevia Package Tracker mobile device application."), string.Join(" / ", ScreenUser.Messages));
             string sProgram = Path.Combine(sDevice, ProgramFolder);
             Assert.True(File.Exists(Path.Combine(sProgram, "Pelmevia.PackageTracker.Mobile.exe")));
             Assert.True(File.Exists(Path.Combine(sProgram, "SDF", "PackageTrackerData.sdf")));

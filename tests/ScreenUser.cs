@@ -35,6 +35,12 @@ namespace Pelmevia.Tests
             }
         }
 
+        /// <summary>Answers a dialog on the thread that shows it, which may be a sync thread.</summary>
+        private static void Close(Form form, DialogResult answer)
+        {
+            form.BeginInvoke((MethodInvoker)(() => form.DialogResult = answer));
+        }
+
         private static void Answer()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -49,13 +55,14 @@ namespace Pelmevia.Tests
                 else if (wtBox != null)
                 {
                     Messages.Add(form.Controls.Find("txtMsg", true)[0].Text);
-                    wtBox.DialogResult = form.Controls.Find("btnYes", true)[0].Visible ? DialogResult.Yes : DialogResult.OK;
+                    DialogResult answer = form.Controls.Find("btnYes", true)[0].Visible ? DialogResult.Yes : DialogResult.OK;
+                    Close(form, answer);
                 }
                 else if (form.GetType().Name == "MessageBoxForm")
                 {
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(text == null ? form.Text : (string)text.GetValue(form));
-                    form.DialogResult = DialogResult.OK;
+                    Close(form, DialogResult.OK);
                 }
             }
         }
