@@ -32,6 +32,55 @@ namespace Pelmevia.Tests
         }
 
         [Fact]
+        public void ProcessKeyRefusesABadKeyWhereTheRegistryKeyCannotBeOpenedForWriting()
+        {
+            PelmeviaKeyProcessor processor = new PelmeviaKeyProcessor();
+            processor.SetValidProductIds(7, 1, 2);
+            processor.SetRegKeyValueName("License");
+            // No licence key location is set, so the registry key cannot be opened for writing.
+            bool bLicensed = ScreenUser.Answering(() => processor.ProcessKey());
+            Assert.False(bLicensed);
+            Assert.Contains(ScreenUser.Messages, m => m.StartsWith("The product key is invalid and this Windows user does not have the proper security rights"));
+        }
+
+        [Fact]
+        public void TrialCheckWithoutDatesOutOfGraceAndWithTheClockSetBack()
+        {
+            string sLocation = "Software\\Pelmevia\\Tests\\" + Guid.NewGuid().ToString("N");
+            PelmeviaTimeout timeout = new PelmeviaTimeout();
+            timeout.SetTimeoutLocation(sLocation);
+            timeout.SetDemoDaysGracePeriod(30);
+            Assert.Equal(-3, timeout.KeyTimeout());
+            Assert.Equal(30, timeout.DaysLeft);
+
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(sLocation))
+            {
+                key.SetValue("Performance Key 1", timeout.EncryptDate(DateTime.Now.AddDays(-40).ToString("MMddyyyy")));
+                key.SetValue("Performance Key 2", timeout.EncryptDate(DateTime.Now.AddDays(-1).ToString("MMddyyyy")));
+            }
+            Assert.Equal(1, timeout.KeyTimeout());
+
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(sLocation))
+            {
+                key.SetValue("Performance Key 1", timeout.EncryptDate(DateTime.Now.AddDays(-2).ToString("MMddyyyy")));
+                key.SetValue("Performance Key 2", timeout.EncryptDate(DateTime.Now.AddDays(3).ToString("MMddyyyy")));
+            }
+            Assert.Equal(1, timeout.KeyTimeout());
+            Assert.Equal(0, timeout.DaysLeft);
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(sLocation);
+        }
+
+        [Fact]
+        public void LicenceDllRefusesTheKeyAndTheRestrictiveFlagsStay()
+        {
+            PelmeviaMembers.LicenseKey = "08-0100-0000-0000-0012345";
+            Assert.False(WtBcKey.ValidateKey(WtBcKey.ALGO_ID8));
+            Assert.True(WtBcKey.WtDemoMode);
+            Assert.Equal(1, WtBcKey.WtMobileUsers);
+            Assert.False(WtBcKey.WtProfessional);
+        }
+
+        [Fact]
         public void LoggerWritesOnlyMessagesAtOrAboveItsLevel()
         {
             string sFile = Path.GetTempFileName();
