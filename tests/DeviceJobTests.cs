@@ -333,8 +333,7 @@ namespace Pelmevia.Tests
                 // Next start: the download it forces is refused too, so the program ends.
                 device.Dispose();
                 WtPpcUtility.NeedToValidateUserLicense = true;
-                ScreenUser.Answering(() => { PackageTrackerMobile.Launch(); return 0; });
-                Assert.Contains(WtLanguageStrings.USER_LICENSE_INVALID_MUST_DNLD, ScreenUser.Messages);
+                Assert.Contains(WtLanguageStrings.USER_LICENSE_INVALID_MUST_DNLD, DeviceStartTests.Launcher.Start());
             }
         }
     }

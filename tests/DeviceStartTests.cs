@@ -98,23 +98,30 @@ namespace Pelmevia.Tests
         {
             using (DeviceProgram device = new DeviceProgram(new XElement("ServiceUrl")))
             {
-                // A start of its own, in a fresh application domain, as the program starts in a process of its own.
-                AppDomain domain = AppDomain.CreateDomain("device", null, AppDomain.CurrentDomain.SetupInformation);
-                try
-                {
-                    Launcher launcher = (Launcher)domain.CreateInstanceAndUnwrap(typeof(Launcher).Assembly.FullName, typeof(Launcher).FullName);
-                    Assert.Contains(WtLanguageStrings.PACKAGETRACKER_MOBILE_SERVICECONFIG_NO_URL, launcher.Launch());
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                }
+                Assert.Contains(WtLanguageStrings.PACKAGETRACKER_MOBILE_SERVICECONFIG_NO_URL, Launcher.Start());
                 Assert.False(File.Exists(Path.Combine(device.Folder, "PackageTrackerData.sdf")));
             }
         }
 
         public class Launcher : MarshalByRefObject
         {
+            /// <summary>
+            /// Starts the program in a fresh application domain, as it starts in a process of its
+            /// own (its end calls Application.Exit); returns the messages it showed.
+            /// </summary>
+            public static string[] Start()
+            {
+                AppDomain domain = AppDomain.CreateDomain("device", null, AppDomain.CurrentDomain.SetupInformation);
+                try
+                {
+                    return ((Launcher)domain.CreateInstanceAndUnwrap(typeof(Launcher).Assembly.FullName, typeof(Launcher).FullName)).Launch();
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
+
             /// <summary>Starts the program; returns the messages it showed.</summary>
             public string[] Launch()
             {
