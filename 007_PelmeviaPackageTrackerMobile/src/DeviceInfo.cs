@@ -23,6 +23,7 @@ namespace Pelmevia.PackageTracker.Mobile
         /// by layout, and its marshalled size is passed as dwLen, so fields must not be reordered
         /// or removed.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
         public class SYSTEM_POWER_STATUS_EX2
         {
             public byte ACLineStatus;
@@ -51,6 +52,7 @@ namespace Pelmevia.PackageTracker.Mobile
         /// This is the shorter native layout used by GetSystemPowerStatusEx. It matches the first
         /// fields of the extended structure.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
         public class SYSTEM_POWER_STATUS_EX
         {
             public byte ACLineStatus;
