@@ -315,13 +315,8 @@ namespace System.Data.SqlServerCe
                 if (i < parts.Count - 1) s = Regex.Replace(s, @"\+(\s*)$", "||$1");
                 parts[i] = s;
             }
-            StringBuilder sb = new StringBuilder(string.Concat(parts));
-            if (sLimit != null)
-            {
-                string sText = sb.ToString().TrimEnd().TrimEnd(';');
-                sb = new StringBuilder(sText + " LIMIT " + sLimit);
-            }
-            return sb.ToString();
+            string sText = string.Concat(parts);
+            return sLimit == null ? sText : sText.TrimEnd().TrimEnd(';') + " LIMIT " + sLimit;
         }
     }
 }
