@@ -185,15 +185,22 @@ namespace Pelmevia.Tests
                 List<PackageRecipient> atStop = new WtPackageRules(WtPpcUtility.UserLoggedOn.CompanyID).GetPackagesAtLocation(stop.LocationId);
                 Assert.Contains(atStop, p => p.PackageId == package.PackageId);
 
-                // TransactionBaseForm with the captured signature (SignatureCapture.Save stores it as temporary).
-                byte[] signature = { 1, 2, 3, 4 };
-                Assert.True(new WtSignatureRules(WtPpcUtility.UserLoggedOn.CompanyID).InsertTempSignature(signature) >= 0);
+                // TransactionBaseForm with the captured signature: SignatureCapture.Save stores the pad as temporary.
+                using (Form form = new Form())
+                {
+                    Panel pad = new Panel { Size = new Size(232, 58) };
+                    form.Controls.Add(pad);
+                    SignatureCapture capture = new SignatureCapture(pad);
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.True(capture.Save(true) >= 0);
+                }
                 Assert.Equal(0, rules.SetPackagesDelivered(atStop.Select(p => new WtDualObject(p.PackageId, p.TrackNumber)).ToList(), string.Empty, "Bob Ray"));
 
                 int nTransactionId = (int)Scalar("select transaction_id from transactions where trans_type = 400 and package_id = " + package.PackageId);
                 int nSignatureId = new WtSignatureRules(WtPpcUtility.UserLoggedOn.CompanyID).DoesTransactionHaveSignature(nTransactionId);
                 Assert.NotEqual(0, nSignatureId);
-                Assert.Equal(signature, new WtSignatureRules(WtPpcUtility.UserLoggedOn.CompanyID).GetSignature(nSignatureId));
+                Assert.NotEmpty(new WtSignatureRules(WtPpcUtility.UserLoggedOn.CompanyID).GetSignature(nSignatureId));
                 Assert.Equal("Bob Ray", Scalar("select signed_by from signature where signature_id = " + nSignatureId));
             }
         }

@@ -333,7 +333,11 @@ namespace Pelmevia.PackageTracker.Mobile
                 }
                 bmpSignature.Dispose();
                 if (gTo != null)
+                {
+                    // The device context taken for BitBlt goes back before the graphics is disposed.
+                    gTo.ReleaseHdc();
                     gTo.Dispose();
+                }
 
                 Cursor.Current = Cursors.Default;
                 Cursor.Hide();

@@ -34,19 +34,23 @@ namespace Pelmevia.PackageTracker.Mobile
             m_TransType = transType;
             Field field = transType == PackageStatus.Enroute ? Field.enroute : transType == PackageStatus.Hold ? Field.hold : Field.deliver;
             Text = FieldNamesCache.GetFieldName(field);
+            // The size every screen of the program is laid out for; the list gives room to the
+            // signature when delivering.
+            ClientSize = new Size(240, 268);
             int nWidth = ClientSize.Width - 8;
+            int y = transType == PackageStatus.Deliver ? 88 : 128;
             Controls.Add(new Label { Text = FieldNamesCache.GetFieldName(Field.trackingNumber), Location = new Point(4, 4), Size = new Size(nWidth, 16) });
             txtTrackNumber = new TextBox { Location = new Point(4, 22), Size = new Size(nWidth - 56, 20) };
             btnAdd = new Button { Text = "Add", Location = new Point(nWidth - 48, 21), Size = new Size(52, 22) };
-            lbPackages = new ListBox { Location = new Point(4, 48), Size = new Size(nWidth, 80) };
-            Controls.Add(new Label { Text = FieldNamesCache.GetFieldName(Field.note), Location = new Point(4, 132), Size = new Size(nWidth, 16) });
-            txtNote = new TextBox { Location = new Point(4, 150), Size = new Size(nWidth, 20) };
+            lbPackages = new ListBox { Location = new Point(4, 48), Size = new Size(nWidth, y - 48) };
+            Controls.Add(new Label { Text = FieldNamesCache.GetFieldName(Field.note), Location = new Point(4, y + 4), Size = new Size(nWidth, 16) });
+            txtNote = new TextBox { Location = new Point(4, y + 22), Size = new Size(nWidth, 20) };
             Controls.AddRange(new Control[] { txtTrackNumber, btnAdd, lbPackages, txtNote });
             if (transType == PackageStatus.Deliver)
             {
-                Controls.Add(new Label { Text = "Signed by", Location = new Point(4, 174), Size = new Size(nWidth, 16) });
-                txtSignedBy = new TextBox { Location = new Point(4, 192), Size = new Size(nWidth, 20) };
-                pnlSignature = new Panel { Location = new Point(4, 216), Size = new Size(nWidth, ClientSize.Height - 250), BackColor = Color.White };
+                Controls.Add(new Label { Text = "Signed by", Location = new Point(4, y + 46), Size = new Size(nWidth, 16) });
+                txtSignedBy = new TextBox { Location = new Point(4, y + 64), Size = new Size(nWidth, 20) };
+                pnlSignature = new Panel { Location = new Point(4, y + 88), Size = new Size(nWidth, ClientSize.Height - y - 122), BackColor = Color.White };
                 Controls.Add(txtSignedBy);
                 Controls.Add(pnlSignature);
                 m_signature = new SignatureCapture(pnlSignature);

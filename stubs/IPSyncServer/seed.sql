@@ -66,8 +66,8 @@ INSERT INTO route (route_id, route_name, route_description, company_id, record_s
 INSERT INTO route_stop (route_id, location_id, position, company_id) VALUES (1, 2, 1, 1);
 INSERT INTO route_stop (route_id, location_id, position, company_id) VALUES (1, 3, 2, 1);
 
-INSERT INTO recipient (recipient_id, first_name, last_name, email, department, site_id, location_id, record_status, company_id, edit_status, recipient_type) VALUES (1, 'Ann', 'Lee', 'ann.lee@example.org', 'Finance', 1, 2, 1, 1, 0, 1);
-INSERT INTO recipient (recipient_id, first_name, last_name, email, department, site_id, location_id, record_status, company_id, edit_status, recipient_type) VALUES (2, 'Bob', 'Ray', 'bob.ray@example.org', 'Legal', 1, 3, 1, 1, 0, 1);
+INSERT INTO recipient (recipient_id, first_name, last_name, email, department, site_id, location_id, record_status, company_id, edit_status, recipient_type) VALUES (1, 'Ann', 'Lee', 'ann.lee@example.org', 'Finance', 1, 2, 1, 1, 0, 3);
+INSERT INTO recipient (recipient_id, first_name, last_name, email, department, site_id, location_id, record_status, company_id, edit_status, recipient_type) VALUES (2, 'Bob', 'Ray', 'bob.ray@example.org', 'Legal', 1, 3, 1, 1, 0, 3);
 
 -- field labels (label_name is a Field name) and the professional company's own wording
 INSERT INTO label (label_id, label_name, label, record_status) VALUES (1, 'package', 'Package', 1);
