@@ -186,14 +186,9 @@ namespace Pelmevia.Tests
                 Assert.Contains(atStop, p => p.PackageId == package.PackageId);
 
                 // TransactionBaseForm with the captured signature: SignatureCapture.Save stores the pad as temporary.
-                using (Form form = new Form())
+                using (Panel pad = new Panel { Size = new Size(232, 58) })
                 {
-                    Panel pad = new Panel { Size = new Size(232, 58) };
-                    form.Controls.Add(pad);
-                    SignatureCapture capture = new SignatureCapture(pad);
-                    form.Show();
-                    Application.DoEvents();
-                    Assert.True(capture.Save(true) >= 0);
+                    Assert.True(new SignatureCapture(pad).Save(true) >= 0);
                 }
                 Assert.Equal(0, rules.SetPackagesDelivered(atStop.Select(p => new WtDualObject(p.PackageId, p.TrackNumber)).ToList(), string.Empty, "Bob Ray"));
 

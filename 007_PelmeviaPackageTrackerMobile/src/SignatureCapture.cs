@@ -287,6 +287,11 @@ namespace Pelmevia.PackageTracker.Mobile
                                     0, 0, //xSrc, ySrc
                                     SRCCOPY //TernaryRasterOperations
                                     );
+                    // Both device contexts go back once copied: a graphics whose device context is
+                    // still out cannot be disposed or finalized.
+                    gFrom.ReleaseHdc();
+                    gFrom.Dispose();
+                    gTo.ReleaseHdc();
                 }
                 else
                 {
@@ -333,11 +338,7 @@ namespace Pelmevia.PackageTracker.Mobile
                 }
                 bmpSignature.Dispose();
                 if (gTo != null)
-                {
-                    // The device context taken for BitBlt goes back before the graphics is disposed.
-                    gTo.ReleaseHdc();
                     gTo.Dispose();
-                }
 
                 Cursor.Current = Cursors.Default;
                 Cursor.Hide();
