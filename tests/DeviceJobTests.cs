@@ -26,7 +26,7 @@ namespace Pelmevia.Tests
     {
         private static object Scalar(string sSql)
         {
-            using (SqlCeCommand cmd = new SqlCeCommand(sSql, WtPpcUtility.cnTr)) return cmd.ExecuteScalar();
+            return TestDatabase.Scalar(WtPpcUtility.cnTr, sSql);
         }
 
         private static DeviceProgram StartAs(string sUser)

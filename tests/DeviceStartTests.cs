@@ -16,11 +16,6 @@ namespace Pelmevia.Tests
 {
     public class DeviceStartTests
     {
-        private static object Scalar(SqlCeConnection conn, string sSql)
-        {
-            using (SqlCeCommand cmd = new SqlCeCommand(sSql, conn)) return cmd.ExecuteScalar();
-        }
-
         [Fact]
         public void StartWithoutDataDownloadsBothDatabasesAndDownloadDataReplacesThem()
         {
@@ -28,13 +23,13 @@ namespace Pelmevia.Tests
             {
                 device.Start();
                 Assert.True(Global.DataDownloaded);
-                Assert.Equal(4, (int)Scalar(WtPpcUtility.cnData, "select count(*) from users"));
-                Assert.True((int)Scalar(WtPpcUtility.cnTr, "select count(*) from recipient where recipient_id > 0") >= 2);
+                Assert.Equal(4, (int)TestDatabase.Scalar(WtPpcUtility.cnData, "select count(*) from users"));
+                Assert.True((int)TestDatabase.Scalar(WtPpcUtility.cnTr, "select count(*) from recipient where recipient_id > 0") >= 2);
 
                 // Tools > Download Data brings the server's data back over local changes.
-                Scalar(WtPpcUtility.cnData, "delete from carrier");
+                TestDatabase.Scalar(WtPpcUtility.cnData, "delete from carrier");
                 Assert.Equal(PTSync.GetDataResult.Success, ScreenUser.Answering(() => PTSync.GetData(false)));
-                Assert.Equal(3, (int)Scalar(WtPpcUtility.cnData, "select count(*) from carrier"));
+                Assert.Equal(3, (int)TestDatabase.Scalar(WtPpcUtility.cnData, "select count(*) from carrier"));
             }
         }
 

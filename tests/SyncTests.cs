@@ -76,8 +76,7 @@ namespace Pelmevia.Tests
             using (System.Data.SqlServerCe.SqlCeConnection conn = new System.Data.SqlServerCe.SqlCeConnection("DataSource=" + sFile + ";Password="))
             {
                 conn.Open();
-                System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand("select count(*) from users where user_password = '" + PelmeviaCrypt.Encrypt("clerk") + "'", conn);
-                Assert.Equal(1, (int)cmd.ExecuteScalar());
+                Assert.Equal(1, (int)TestDatabase.Scalar(conn, "select count(*) from users where user_password = '" + PelmeviaCrypt.Encrypt("clerk") + "'"));
             }
         }
 

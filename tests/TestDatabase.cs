@@ -27,10 +27,13 @@ namespace Pelmevia.Tests
 
         public object Execute(string sSql)
         {
-            using (SqlCeCommand cmd = new SqlCeCommand(sSql, Connection))
-            {
-                return cmd.ExecuteScalar();
-            }
+            return Scalar(Connection, sSql);
+        }
+
+        /// <summary>Runs one statement on the connection and returns its first value.</summary>
+        public static object Scalar(SqlCeConnection conn, string sSql)
+        {
+            using (SqlCeCommand cmd = new SqlCeCommand(sSql, conn)) return cmd.ExecuteScalar();
         }
 
         public void Dispose()
