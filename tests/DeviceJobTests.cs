@@ -4,6 +4,7 @@ using System.Data.SqlServerCe;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -157,7 +158,21 @@ namespace Pelmevia.Tests
                 List<WtDualObject> chosen = new List<WtDualObject> { new WtDualObject(package.PackageId, package.TrackNumber) };
                 WtTransactionRules rules = new WtTransactionRules(WtPpcUtility.UserLoggedOn.CompanyID);
 
-                Assert.Equal(0, rules.SetPackagesEnroute(chosen, "on the cart"));
+                // Enroute on its screen: a tracking number no package has is refused there, the package's is added.
+                using (TransactionBaseForm form = new TransactionBaseForm(PackageStatus.Enroute))
+                {
+                    form.Show();
+                    TextBox[] boxes = form.Controls.OfType<TextBox>().ToArray();
+                    Button add = form.Controls.OfType<Button>().Single(b => b.Text == "Add");
+                    boxes[0].Text = "NOPE123";
+                    ScreenUser.Answering(() => { add.PerformClick(); return 0; });
+                    Assert.Contains("A Package with this Tracking No. was not found.", ScreenUser.Messages);
+                    boxes[0].Text = package.TrackNumber;
+                    add.PerformClick();
+                    boxes[1].Text = "on the cart";
+                    form.Controls.OfType<Button>().Single(b => b.Text == WtLanguageStrings.OK_BUTTON).PerformClick();
+                    Assert.True(form.TransactionHasBeenDone);
+                }
                 Assert.Equal(200, (int)Scalar("select package_status_id from package where package_id = " + package.PackageId));
                 Assert.Equal(0, rules.SetPackagesToHold(chosen, string.Empty));
                 Assert.Equal(300, (int)Scalar("select package_status_id from package where package_id = " + package.PackageId));
@@ -188,7 +203,17 @@ namespace Pelmevia.Tests
                 // TransactionBaseForm with the captured signature: SignatureCapture.Save stores the pad as temporary.
                 using (Panel pad = new Panel { Size = new Size(232, 58) })
                 {
-                    Assert.True(new SignatureCapture(pad).Save(true) >= 0);
+                    SignatureCapture signature = new SignatureCapture(pad);
+                    // A mouse moved across the pad draws only while its button is down.
+                    Control surface = signature.Controls.Find("pictureBoxSignature", true)[0];
+                    MethodInfo move = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
+                    foreach (MouseButtons button in new[] { MouseButtons.None, MouseButtons.Left })
+                    {
+                        move.Invoke(surface, new object[] { new MouseEventArgs(button, 0, 10, 10, 0) });
+                        move.Invoke(surface, new object[] { new MouseEventArgs(button, 0, 40, 30, 0) });
+                        Assert.Equal(button == MouseButtons.Left, signature.IsSignatureDrawn);
+                    }
+                    Assert.True(signature.Save(true) >= 0);
                 }
                 Assert.Equal(0, rules.SetPackagesDelivered(atStop.Select(p => new WtDualObject(p.PackageId, p.TrackNumber)).ToList(), string.Empty, "Bob Ray"));
 

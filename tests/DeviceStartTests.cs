@@ -76,6 +76,15 @@ namespace Pelmevia.Tests
         }
 
         [Fact]
+        public void ProcessesAreListedByTheProgramTheyRun()
+        {
+            // The single-instance check counts the device program's processes by name; under Mono
+            // each program's process is Mono's own, so the IPSync stand-in stands for such a program.
+            TestServer.EnsureRunning();
+            Assert.Contains(PelmeviaCeProcess.GetProcesses(), p => p.ProcessName == "IPSyncServer");
+        }
+
+        [Fact]
         public void ServiceConfigDefaultsAndMinimums()
         {
             using (new DeviceProgram())

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -25,12 +27,13 @@ namespace Pelmevia.Tests
         }
 
         /// <summary>
-        /// Types the service and login into the installer and clicks Install Program. It runs in an
-        /// application domain of its own, as the installer runs in a process of its own: once the
-        /// device program's SOAP client has run in a process, Mono no longer reads the WCF binding
-        /// from the process's config file.
+        /// Starts the installer and, once its form shows, types the service and login and clicks
+        /// Install Program once for each password. It runs in an application domain of its own, as
+        /// the installer runs in a process of its own: once the device program's SOAP client has
+        /// run in a process, Mono no longer reads the WCF binding from the process's config file.
+        /// Returns the type of the synchronization context the form's thread had, if any.
         /// </summary>
-        private static void Install(string sLogin, string sPassword)
+        private static string Install(string sLogin, params string[] passwords)
         {
             TestServer.EnsureRunning();
             AppDomainSetup setup = new AppDomainSetup
@@ -43,7 +46,8 @@ namespace Pelmevia.Tests
             {
                 InstallerRun run = (InstallerRun)domain.CreateInstanceAndUnwrap(typeof(InstallerRun).Assembly.FullName, typeof(InstallerRun).FullName);
                 ScreenUser.Messages.Clear();
-                ScreenUser.Messages.AddRange(run.Install(TestServer.Url, sLogin, sPassword));
+                ScreenUser.Messages.AddRange(run.Install(TestServer.Url, sLogin, passwords));
+                return run.FormThreadContext;
             }
             finally
             {
@@ -53,20 +57,40 @@ namespace Pelmevia.Tests
 
         public class InstallerRun : MarshalByRefObject
         {
-            public string[] Install(string sUrl, string sLogin, string sPassword)
+            public string FormThreadContext { get; private set; }
+
+            public string[] Install(string sUrl, string sLogin, string[] passwords)
             {
-                MainForm form = new MainForm();
-                Type type = typeof(MainForm);
-                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                // As the form's Load does; the files to install lie beside the installer, here the test's folder.
-                type.GetField("m_sWorkingPath", flags).SetValue(form, form.GetDefaultWorkingPath());
-                type.GetField("m_sSourcePath", flags).SetValue(form, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PocketPC") + "\\");
-                ((TextBox)type.GetField("txtService", flags).GetValue(form)).Text = sUrl;
-                ((TextBox)type.GetField("txtLogin", flags).GetValue(form)).Text = sLogin;
-                ((TextBox)type.GetField("txtPassword", flags).GetValue(form)).Text = sPassword;
-                ScreenUser.Answering(() => type.GetMethod("btnInstallAll_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty }));
-                form.Dispose();
-                return ScreenUser.Messages.ToArray();
+                List<string> messages = new List<string>();
+                Timer user = new Timer { Interval = 100 };
+                user.Tick += (s, e) =>
+                {
+                    user.Stop();
+                    FormThreadContext = System.Threading.SynchronizationContext.Current?.GetType().Name;
+                    MainForm form = Application.OpenForms.OfType<MainForm>().Single();
+                    Type type = typeof(MainForm);
+                    BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    try
+                    {
+                        ((TextBox)type.GetField("txtService", flags).GetValue(form)).Text = sUrl;
+                        ((TextBox)type.GetField("txtLogin", flags).GetValue(form)).Text = sLogin;
+                        foreach (string sPassword in passwords)
+                        {
+                            ((TextBox)type.GetField("txtPassword", flags).GetValue(form)).Text = sPassword;
+                            ScreenUser.Answering(() => type.GetMethod("btnInstallAll_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty }));
+                            messages.AddRange(ScreenUser.Messages);
+                        }
+                    }
+                    finally
+                    {
+                        form.Close();
+                    }
+                };
+                user.Start();
+                // The installer's Main, which runs its form until it closes; the files to install lie
+                // beside it, here the tests' folder.
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location);
+                return messages.ToArray();
             }
         }
 
@@ -88,13 +112,23 @@ namespace Pelmevia.Tests
         }
 
         [Fact]
-        public void WrongServerLoginIsRefused()
+        public void WrongServerLoginIsRefusedAndTheRightOneThenInstalls()
         {
             string sDevice = NewDevice();
             Install("admin", "wrong");
 
             Assert.Contains(ScreenUser.Messages, m => m.StartsWith("Failed to verify service connection information. Please make sure your login name and password are correct."));
             Assert.False(Directory.Exists(Path.Combine(sDevice, ProgramFolder)));
+
+            // Tries one after the other in one run. Mono's HTTP client at times hands a step of a
+            // call to the calling thread's synchronization context, and the form's thread, which
+            // waits for the call, then runs it only after the call's time-out: a race no test can
+            // force, so the form's thread is checked to have no context that posts to it.
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.NotEqual("WindowsFormsSynchronizationContext", Install("admin", "wrong", "wrong", "admin"));
+            Assert.Equal(2, ScreenUser.Messages.Count(m => m.StartsWith("Failed to verify service connection information. Please make sure your login name and password are correct.")));
+            Assert.Contains("Successfully installed Pelmevia Package Tracker mobile device application.", ScreenUser.Messages);
+            Assert.True(watch.Elapsed.TotalSeconds < 30, watch.Elapsed.ToString());
         }
 
         [Fact]

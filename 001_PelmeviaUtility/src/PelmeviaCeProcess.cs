@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 
 namespace Pelmevia.Utility
 {
@@ -19,14 +21,27 @@ namespace Pelmevia.Utility
             {
                 try
                 {
-                    list.Add(new PelmeviaCeProcess { ProcessId = process.Id, ProcessName = process.ProcessName });
+                    list.Add(new PelmeviaCeProcess { ProcessId = process.Id, ProcessName = ProgramName(process) });
                 }
-                catch (System.InvalidOperationException)
+                catch (System.Exception ex) when (ex is System.InvalidOperationException || ex is IOException)
                 {
                     // The process ended while the list was read.
                 }
             }
             return list.ToArray();
+        }
+
+        /// <summary>
+        /// The name of the process's program. Mono names each program it runs after itself, so a
+        /// Mono process is named after the .exe on its command line.
+        /// </summary>
+        private static string ProgramName(Process process)
+        {
+            string sCommandLine = "/proc/" + process.Id + "/cmdline";
+            if (!process.ProcessName.StartsWith("mono") || !File.Exists(sCommandLine))
+                return process.ProcessName;
+            string sExe = File.ReadAllText(sCommandLine).Split('\0').FirstOrDefault(a => a.EndsWith(".exe", System.StringComparison.OrdinalIgnoreCase));
+            return sExe == null ? process.ProcessName : Path.GetFileNameWithoutExtension(sExe);
         }
     }
 }

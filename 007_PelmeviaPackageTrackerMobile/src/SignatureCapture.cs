@@ -211,11 +211,15 @@ namespace Pelmevia.PackageTracker.Mobile
         }
 
         /// <summary>
-        /// Each move draws a segment from the previous point to the current one. The first move
-        /// after a reset only records its position.
+        /// Each move with the button down draws a segment from the previous point to the current
+        /// one. The first move after a reset only records its position.
         /// </summary>
         private void pictureBox_MouseMove(object sender, MouseEventArgs e)
         {
+            // Only a pressed button draws; a pen on the device is always down when it moves.
+            if (e.Button == MouseButtons.None)
+                return;
+
             x1 = x2;
             y1 = y2;
             x2 = e.X;

@@ -106,7 +106,7 @@ namespace Pelmevia.PackageTracker.Mobile
             WtDualObject found = rules.ValidatePackageAndGetRecipient(sTrackNumber);
             if (found.Id == 0)
             {
-                MessageBox.Show(string.Format(WtLanguageStrings.TRANX_TRACKNUMBER_NOT_VALID, FieldNamesCache.GetFieldName(Field.trackingNumber)), Text);
+                MessageBox.Show(string.Format(WtLanguageStrings.TRANX_TRACKNUMBER_NOT_VALID, FieldNamesCache.GetFieldName(Field.package), FieldNamesCache.GetFieldName(Field.trackingNumber)), Text);
                 return;
             }
             AddPackage(new WtDualObject(found.Id, sTrackNumber), sTrackNumber + " - " + found.Name);
