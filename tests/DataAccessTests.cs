@@ -52,7 +52,7 @@ namespace Pelmevia.Tests
                 db.Execute("INSERT INTO recipient (recipient_id, first_name, last_name, company_id) VALUES (1, 'Ann', 'O''Neil', 1)");
                 for (int i = 1; i <= 3; i++)
                 {
-                    db.Execute("INSERT INTO package (package_id, track_number, recipient_id, company_id) VALUES (" + i + ", 'TRK" + i + "', 1, 1)");
+                    db.Execute("INSERT INTO package (package_id, track_number, recipient_id, company_id) VALUES (@p0, @p1, 1, 1)", i, "TRK" + i);
                 }
                 db.Execute("INSERT INTO package (package_id, track_number, recipient_id, company_id) VALUES (4, 'OTHER', 1, 1)");
 
@@ -66,6 +66,8 @@ namespace Pelmevia.Tests
                 select.AddWhereCriteria(WtRecipient.DBField.LastName, SqlOp.Equals, "O'Neil");
                 select.SetOrderBy(WtPackage.DBField.TrackNumber);
                 select.MaxRows = 2;
+                // Values go as parameters, not into the statement's text.
+                Assert.DoesNotContain("Neil", select.ToSqlString());
                 WtSqlResults results = select.ExecuteSql(db.Connection);
 
                 Assert.Equal(2, results.RowCount);

@@ -25,9 +25,9 @@ namespace Pelmevia.Tests
     /// </summary>
     public class DeviceJobTests
     {
-        private static object Scalar(string sSql)
+        private static object Scalar(string sSql, params object[] values)
         {
-            return TestDatabase.Scalar(WtPpcUtility.cnTr, sSql);
+            return TestDatabase.Scalar(WtPpcUtility.cnTr, sSql, values);
         }
 
         private static DeviceProgram StartAs(string sUser)
@@ -89,9 +89,9 @@ namespace Pelmevia.Tests
                 package.Usrdeftext1 = "CC-200";
                 Assert.Equal(0, Receive(package, File.ReadAllBytes(camera.FileName)));
 
-                Assert.Equal(1, (int)Scalar("select count(*) from transactions where trans_type = 100 and package_id = " + package.PackageId));
-                Assert.Equal(1, (int)Scalar("select count(*) from package_picture where package_id = " + package.PackageId));
-                Assert.Equal("CC-200", Scalar("select usrdeftext1 from package where package_id = " + package.PackageId));
+                Assert.Equal(1, (int)Scalar("select count(*) from transactions where trans_type = 100 and package_id = @p0", package.PackageId));
+                Assert.Equal(1, (int)Scalar("select count(*) from package_picture where package_id = @p0", package.PackageId));
+                Assert.Equal("CC-200", Scalar("select usrdeftext1 from package where package_id = @p0", package.PackageId));
 
                 WtPackage again = NewPackage();
                 again.TrackNumber = package.TrackNumber.ToLowerInvariant();
@@ -173,11 +173,11 @@ namespace Pelmevia.Tests
                     form.Controls.OfType<Button>().Single(b => b.Text == WtLanguageStrings.OK_BUTTON).PerformClick();
                     Assert.True(form.TransactionHasBeenDone);
                 }
-                Assert.Equal(200, (int)Scalar("select package_status_id from package where package_id = " + package.PackageId));
+                Assert.Equal(200, (int)Scalar("select package_status_id from package where package_id = @p0", package.PackageId));
                 Assert.Equal(0, rules.SetPackagesToHold(chosen, string.Empty));
-                Assert.Equal(300, (int)Scalar("select package_status_id from package where package_id = " + package.PackageId));
+                Assert.Equal(300, (int)Scalar("select package_status_id from package where package_id = @p0", package.PackageId));
 
-                Assert.Equal(1, (int)Scalar("select count(*) from transactions t, transaction_to_note tn, notes n where t.transaction_id = tn.transaction_id and tn.note_id = n.note_id and n.note_text = 'on the cart' and t.package_id = " + package.PackageId));
+                Assert.Equal(1, (int)Scalar("select count(*) from transactions t, transaction_to_note tn, notes n where t.transaction_id = tn.transaction_id and tn.note_id = n.note_id and n.note_text = 'on the cart' and t.package_id = @p0", package.PackageId));
                 UploadAll();
                 Assert.False(PTSync.ThereIsDataToBeSynced(WtPpcUtility.cnTr));
             }
@@ -217,11 +217,11 @@ namespace Pelmevia.Tests
                 }
                 Assert.Equal(0, rules.SetPackagesDelivered(atStop.Select(p => new WtDualObject(p.PackageId, p.TrackNumber)).ToList(), string.Empty, "Bob Ray"));
 
-                int nTransactionId = (int)Scalar("select transaction_id from transactions where trans_type = 400 and package_id = " + package.PackageId);
+                int nTransactionId = (int)Scalar("select transaction_id from transactions where trans_type = 400 and package_id = @p0", package.PackageId);
                 int nSignatureId = new WtSignatureRules(WtPpcUtility.UserLoggedOn.CompanyID).DoesTransactionHaveSignature(nTransactionId);
                 Assert.NotEqual(0, nSignatureId);
                 Assert.NotEmpty(new WtSignatureRules(WtPpcUtility.UserLoggedOn.CompanyID).GetSignature(nSignatureId));
-                Assert.Equal("Bob Ray", Scalar("select signed_by from signature where signature_id = " + nSignatureId));
+                Assert.Equal("Bob Ray", Scalar("select signed_by from signature where signature_id = @p0", nSignatureId));
             }
         }
 
@@ -244,7 +244,7 @@ namespace Pelmevia.Tests
                 held.TrackNumber = package.TrackNumber;
                 held.PackageStatusId = (int)PackageStatus.hold;
                 Assert.Equal((int)WtPackageRules.ReturnCode.PackageStatusNotAllowed, Receive(held));
-                Assert.Equal(100, (int)Scalar("select package_status_id from package where package_id = " + package.PackageId));
+                Assert.Equal(100, (int)Scalar("select package_status_id from package where package_id = @p0", package.PackageId));
             }
         }
 
@@ -274,7 +274,7 @@ namespace Pelmevia.Tests
                 edit.Email = "eve.stone@example.org";
                 Assert.Equal(0, rules.Update(edit));
                 Assert.Equal("eve.stone@example.org", rules.GetRecipient(added.RecipientId).Email);
-                Assert.Equal(1, (int)Scalar("select count(*) from edit_value where record_id = " + added.RecipientId));
+                Assert.Equal(1, (int)Scalar("select count(*) from edit_value where record_id = @p0", added.RecipientId));
             }
         }
 
@@ -286,13 +286,20 @@ namespace Pelmevia.Tests
             File.Delete(sCab);
             using (DeviceProgram device = new DeviceProgram(new XElement("ServiceUrl", TestServer.UpgradeUrl)))
             {
-                PTSync.Init();
-                PTSync.GetDataResult result = ScreenUser.Answering(() => PTSync.GetData(true));
-                Assert.True(result == PTSync.GetDataResult.InstallCAB, result + ": " + string.Join(" / ", ScreenUser.Messages));
-                Assert.Contains(WtLanguageStrings.MOBILE_UPGRADE_AVAILABLE_ASK_UPGRADE.Trim(), ScreenUser.Messages);
-                Assert.True(Global.InstallNewCAB);
-                Assert.True(File.Exists(sCab));
-                Global.InstallNewCAB = false;
+                try
+                {
+                    PTSync.Init();
+                    PTSync.GetDataResult result = ScreenUser.Answering(() => PTSync.GetData(true));
+                    Assert.True(result == PTSync.GetDataResult.InstallCAB, result + ": " + string.Join(" / ", ScreenUser.Messages));
+                    Assert.Contains(WtLanguageStrings.MOBILE_UPGRADE_AVAILABLE_ASK_UPGRADE.Trim(), ScreenUser.Messages);
+                    Assert.True(Global.InstallNewCAB);
+                    Assert.True(File.Exists(sCab));
+                }
+                finally
+                {
+                    Global.InstallNewCAB = false;
+                    File.Delete(sCab);
+                }
             }
         }
 

@@ -12,11 +12,13 @@ namespace Pelmevia.Tests
 {
     /// <summary>
     /// The device program's surroundings for a test: a Service.Config beside it that points at
-    /// the IPSync stand-in and at database files in a folder of the test's own.
+    /// the IPSync stand-in and at database files in a folder of the test's own, and the program's
+    /// user-licence lock-out (a registry value) as the machine had it before the test.
     /// </summary>
     public sealed class DeviceProgram : IDisposable
     {
         public string Folder { get; } = Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N"));
+        private readonly SavedRegistryValue m_LicenseLockOut = new SavedRegistryValue(Microsoft.Win32.Registry.LocalMachine, WtPpcUtility.APP_REGISTRY_KEY.TrimStart('\\'), "CheckUserLicense");
 
         public DeviceProgram(params XElement[] settings)
         {
@@ -71,7 +73,7 @@ namespace Pelmevia.Tests
             PTSync.opMan = null;
             WtPpcUtility.CloseSdfConnections();
             WtPpcUtility.UserLoggedOn = null;
-            WtPpcUtility.NeedToValidateUserLicense = false;
+            m_LicenseLockOut.Dispose();
         }
     }
 }

@@ -76,7 +76,7 @@ namespace Pelmevia.Tests
             using (System.Data.SqlServerCe.SqlCeConnection conn = new System.Data.SqlServerCe.SqlCeConnection("DataSource=" + sFile + ";Password="))
             {
                 conn.Open();
-                Assert.Equal(1, (int)TestDatabase.Scalar(conn, "select count(*) from users where user_password = '" + PelmeviaCrypt.Encrypt("clerk") + "'"));
+                Assert.Equal(1, (int)TestDatabase.Scalar(conn, "select count(*) from users where user_password = @p0", PelmeviaCrypt.Encrypt("clerk")));
             }
         }
 

@@ -25,15 +25,19 @@ namespace Pelmevia.Tests
             }
         }
 
-        public object Execute(string sSql)
+        public object Execute(string sSql, params object[] values)
         {
-            return Scalar(Connection, sSql);
+            return Scalar(Connection, sSql, values);
         }
 
-        /// <summary>Runs one statement on the connection and returns its first value.</summary>
-        public static object Scalar(SqlCeConnection conn, string sSql)
+        /// <summary>Runs one statement on the connection, values bound as @p0, @p1, ...; returns its first value.</summary>
+        public static object Scalar(SqlCeConnection conn, string sSql, params object[] values)
         {
-            using (SqlCeCommand cmd = new SqlCeCommand(sSql, conn)) return cmd.ExecuteScalar();
+            using (SqlCeCommand cmd = new SqlCeCommand(sSql, conn))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.Add(new SqlCeParameter("@p" + i, values[i]));
+                return cmd.ExecuteScalar();
+            }
         }
 
         public void Dispose()

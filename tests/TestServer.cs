@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -20,8 +21,11 @@ namespace Pelmevia.Tests
             get { return Environment.GetEnvironmentVariable("IPSYNC_URL") ?? "http://127.0.0.1:8731/"; }
         }
 
-        /// <summary>A second stand-in whose minimum app version is above the device program's.</summary>
-        public const string UpgradeUrl = "http://127.0.0.1:8732/";
+        /// <summary>A second stand-in, at IPSYNC_UPGRADE_URL, whose minimum app version is above the device program's.</summary>
+        public static string UpgradeUrl
+        {
+            get { return Environment.GetEnvironmentVariable("IPSYNC_UPGRADE_URL") ?? "http://127.0.0.1:8732/"; }
+        }
 
         private static bool Answers(string sUrl)
         {
@@ -52,7 +56,14 @@ namespace Pelmevia.Tests
                 if (Answers(sUrl)) return;
                 string sExe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "stubs", "IPSyncServer", "bin", "Debug", "IPSyncServer.exe"));
                 Process process = Process.Start(new ProcessStartInfo("mono", "\"" + sExe + "\" " + new Uri(sUrl).Port + " " + sMinimumAppVersion) { UseShellExecute = false });
-                if (m_Processes.Count == 0) AppDomain.CurrentDomain.ProcessExit += (s, e) => m_Processes.ForEach(p => p.Kill());
+                if (m_Processes.Count == 0)
+                {
+                    // The tests run in an application domain that is unloaded when they end; a
+                    // process's end is not reported under Mono.
+                    EventHandler stop = (s, e) => m_Processes.Where(p => !p.HasExited).ToList().ForEach(p => p.Kill());
+                    AppDomain.CurrentDomain.DomainUnload += stop;
+                    AppDomain.CurrentDomain.ProcessExit += stop;
+                }
                 m_Processes.Add(process);
                 for (int i = 0; i < 100 && !Answers(sUrl); i++) Thread.Sleep(100);
             }

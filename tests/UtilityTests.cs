@@ -47,27 +47,30 @@ namespace Pelmevia.Tests
         public void TrialCheckWithoutDatesOutOfGraceAndWithTheClockSetBack()
         {
             string sLocation = "Software\\Pelmevia\\Tests\\" + Guid.NewGuid().ToString("N");
-            PelmeviaTimeout timeout = new PelmeviaTimeout();
-            timeout.SetTimeoutLocation(sLocation);
-            timeout.SetDemoDaysGracePeriod(30);
-            Assert.Equal(-3, timeout.KeyTimeout());
-            Assert.Equal(30, timeout.DaysLeft);
-
-            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(sLocation))
+            // The key the trial dates are written to, and any key made above it, go when the test ends.
+            using (new SavedRegistryValue(Microsoft.Win32.Registry.CurrentUser, sLocation, "Performance Key 1"))
             {
-                key.SetValue("Performance Key 1", timeout.EncryptDate(DateTime.Now.AddDays(-40).ToString("MMddyyyy")));
-                key.SetValue("Performance Key 2", timeout.EncryptDate(DateTime.Now.AddDays(-1).ToString("MMddyyyy")));
-            }
-            Assert.Equal(1, timeout.KeyTimeout());
+                PelmeviaTimeout timeout = new PelmeviaTimeout();
+                timeout.SetTimeoutLocation(sLocation);
+                timeout.SetDemoDaysGracePeriod(30);
+                Assert.Equal(-3, timeout.KeyTimeout());
+                Assert.Equal(30, timeout.DaysLeft);
 
-            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(sLocation))
-            {
-                key.SetValue("Performance Key 1", timeout.EncryptDate(DateTime.Now.AddDays(-2).ToString("MMddyyyy")));
-                key.SetValue("Performance Key 2", timeout.EncryptDate(DateTime.Now.AddDays(3).ToString("MMddyyyy")));
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(sLocation))
+                {
+                    key.SetValue("Performance Key 1", timeout.EncryptDate(DateTime.Now.AddDays(-40).ToString("MMddyyyy")));
+                    key.SetValue("Performance Key 2", timeout.EncryptDate(DateTime.Now.AddDays(-1).ToString("MMddyyyy")));
+                }
+                Assert.Equal(1, timeout.KeyTimeout());
+
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(sLocation))
+                {
+                    key.SetValue("Performance Key 1", timeout.EncryptDate(DateTime.Now.AddDays(-2).ToString("MMddyyyy")));
+                    key.SetValue("Performance Key 2", timeout.EncryptDate(DateTime.Now.AddDays(3).ToString("MMddyyyy")));
+                }
+                Assert.Equal(1, timeout.KeyTimeout());
+                Assert.Equal(0, timeout.DaysLeft);
             }
-            Assert.Equal(1, timeout.KeyTimeout());
-            Assert.Equal(0, timeout.DaysLeft);
-            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(sLocation);
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace Pelmevia.DataAccess.SqlCe
 
         public static WtSqlResults ExecuteSql(SqlCeConnection sqlConn, SqlCeTransaction sqlTran, WtSqlBase sql)
         {
-            return ExecuteSqlWithParameters(sqlConn, sqlTran, sql.ToSqlString(), null);
+            return ExecuteSqlWithParameters(sqlConn, sqlTran, sql.ToSqlString(), sql.GetParmList());
         }
 
         public static WtSqlResults ExecuteSqlWithParameters(SqlCeConnection sqlConn, SqlCeTransaction sqlTran, string sSql, IEnumerable<SqlCeParameter> parms)

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
+using System.Data.SqlServerCe;
 using System.Linq;
 
 namespace Pelmevia.DataAccess.SqlCe
@@ -29,13 +29,14 @@ namespace Pelmevia.DataAccess.SqlCe
     }
 
     /// <summary>
-    /// What the SQL builders share: the table and the where criteria, with values written as
-    /// SQL Server Compact takes them.
+    /// What the SQL builders share: the table, the where criteria and the parameters that carry
+    /// the statement's values.
     /// </summary>
     public abstract class WtSqlBase
     {
         protected string m_sTableName;
         protected readonly List<string> m_listWhere = new List<string>();
+        private readonly List<SqlCeParameter> m_listParms = new List<SqlCeParameter>();
 
         public void SetTableName(string sTableName)
         {
@@ -49,21 +50,32 @@ namespace Pelmevia.DataAccess.SqlCe
         }
 
         /// <summary>
-        /// Writes a value as a SQL literal: text and dates quoted, numbers as they are, a list as
-        /// (a, b, c). With bQuote false a text value is written as it stands.
+        /// Writes a value into the statement: NULL as NULL, a list as (a, b, c), text with bQuote
+        /// false as it stands (SQL the caller wrote), and any other value as a parameter.
         /// </summary>
-        public static string FormatValue(object value, bool bQuote)
+        protected string FormatValue(object value, bool bQuote)
         {
             if (value == null || value is DBNull) return "NULL";
-            if (value is string) return bQuote ? "'" + FixQuotes((string)value) + "'" : (string)value;
-            if (value is DateTime) return "'" + ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
-            if (value is bool) return (bool)value ? "1" : "0";
-            if (value is Guid) return "'" + value + "'";
-            if (value is IEnumerable)
+            if (value is string && !bQuote) return (string)value;
+            if (value is IEnumerable && !(value is string))
             {
                 return "(" + string.Join(", ", ((IEnumerable)value).Cast<object>().Select(o => FormatValue(o, bQuote)).ToArray()) + ")";
             }
-            return Convert.ToString(value, CultureInfo.InvariantCulture);
+            return AddParameter(new SqlCeParameter(null, value));
+        }
+
+        /// <summary>Adds the statement's next parameter (@p0, @p1, ...) and returns its name.</summary>
+        protected string AddParameter(SqlCeParameter parm)
+        {
+            parm.ParameterName = "@p" + m_listParms.Count;
+            m_listParms.Add(parm);
+            return parm.ParameterName;
+        }
+
+        /// <summary>The parameters the statement's text names.</summary>
+        public List<SqlCeParameter> GetParmList()
+        {
+            return m_listParms;
         }
 
         public static string OperatorText(SqlOp op)

@@ -15,13 +15,15 @@ static class Program
         // The product key's own check digits, for algorithm 7 and product ids 1 and 2.
         Console.WriteLine("PelmeviaKey valid: " + new PelmeviaKey(sKey).Validate(new List<int> { 7 }));
 
-        // The trial: how many days the grace period has left.
+        // The trial: each start is recorded, then the check says how many days the grace period
+        // has left, counted from the first recorded start.
         PelmeviaKeyProcessor processor = new PelmeviaKeyProcessor();
         processor.SetValidProductIds(7, 1, 2);
         processor.SetLicRegKey("Software\\Pelmevia\\LicenseExample");
         processor.SetRegKeyValueName("License");
         processor.SetTimeoutLocation("Software\\Pelmevia\\LicenseExample\\Trial");
         processor.SetDemoDaysGracePeriod(30);
+        Console.WriteLine("Trial start recorded: " + processor.UpdateTimeout());
         Console.WriteLine("Trial check: " + processor.KeyTimedOut() + ", days left " + processor.DaysLeft);
 
         // The whole check: asks for a key in the licence dialog until one is valid or it is cancelled.
@@ -35,6 +37,9 @@ static class Program
 
         // Help: topic, keyword, index, search and contents of the product's help file.
         PelmeviaHelp.Initialize("LicenseExample.chm");
+        // A topic asked for within a second of the last request (or of the first use of
+        // PelmeviaHelp) is dropped, as a second click on a help button would be.
+        System.Threading.Thread.Sleep(1100);
         PelmeviaHelp.ShowHelpTopic(1);
         PelmeviaHelp.ShowHelpKeyword(null, "license");
         PelmeviaHelp.ShowHelpIndex(null);
