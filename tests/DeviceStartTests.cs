@@ -115,15 +115,9 @@ namespace Pelmevia.Tests
             /// </summary>
             public static string[] Start()
             {
+                // Not unloaded, as the installer's domains (InstallerTests.Install) are not.
                 AppDomain domain = AppDomain.CreateDomain("device", null, AppDomain.CurrentDomain.SetupInformation);
-                try
-                {
-                    return ((Launcher)domain.CreateInstanceAndUnwrap(typeof(Launcher).Assembly.FullName, typeof(Launcher).FullName)).Launch();
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                }
+                return ((Launcher)domain.CreateInstanceAndUnwrap(typeof(Launcher).Assembly.FullName, typeof(Launcher).FullName)).Launch();
             }
 
             /// <summary>Starts the program; returns the messages it showed.</summary>

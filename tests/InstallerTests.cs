@@ -41,18 +41,13 @@ namespace Pelmevia.Tests
                 ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
                 ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile
             };
+            // Not unloaded: WinForms hands Xlib, for the whole process, an error handler in the
+            // domain that last started it, and an X error after the unload would run freed code.
             AppDomain domain = AppDomain.CreateDomain("installer", null, setup);
-            try
-            {
-                InstallerRun run = (InstallerRun)domain.CreateInstanceAndUnwrap(typeof(InstallerRun).Assembly.FullName, typeof(InstallerRun).FullName);
-                ScreenUser.Messages.Clear();
-                ScreenUser.Messages.AddRange(run.Install(TestServer.Url, sLogin, passwords));
-                return run.FormThreadContext;
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            InstallerRun run = (InstallerRun)domain.CreateInstanceAndUnwrap(typeof(InstallerRun).Assembly.FullName, typeof(InstallerRun).FullName);
+            ScreenUser.Messages.Clear();
+            ScreenUser.Messages.AddRange(run.Install(TestServer.Url, sLogin, passwords));
+            return run.FormThreadContext;
         }
 
         public class InstallerRun : MarshalByRefObject
