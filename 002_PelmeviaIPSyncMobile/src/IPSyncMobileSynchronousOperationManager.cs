@@ -23,8 +23,7 @@ namespace Pelmevia.IPSyncMobile
     {
         IPSyncMobile m_mobiSync = new IPSyncMobile();
         /// <summary>
-        /// Null until the first operation completes, so HasErrors and ClearErrors throw if they run
-        /// before that.
+        /// Null until the first operation completes, so HasErrors throws if it runs before that.
         /// </summary>
         IPSyncOperation m_OperationResult; //used to store operation result from the GUI thread for use elsewhere
         /// <summary>
@@ -328,7 +327,8 @@ namespace Pelmevia.IPSyncMobile
         {
             // Sets an empty array rather than null, so HasErrors returns false through its Length
             // check.
-            OperationResult.ErrorList = new List<PelmeviaError>().ToArray();
+            if (m_OperationResult != null)
+                OperationResult.ErrorList = new List<PelmeviaError>().ToArray();
         }
 
         private void OnClose(object sender)
