@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Pelmevia.Mobile.Utility;
 using Pelmevia.Utility;
 using Pelmevia.Utility.PelmeviaLicenseKey;
 using Xunit;
@@ -101,6 +104,16 @@ namespace Pelmevia.Tests
             {
                 PelmeviaLogger.LogFileName = null;
                 File.Delete(sFile);
+            }
+        }
+
+        [Fact]
+        public void MessageOfManyShortLinesGetsAScrollBar()
+        {
+            using (WtMessageBox box = new WtMessageBox { Message = string.Join("\r\n", Enumerable.Range(1, 20).Select(i => "line " + i)), MessageType = "OK" })
+            {
+                box.Show();
+                Assert.Equal(ScrollBars.Vertical, ((TextBox)box.Controls.Find("txtMsg", true)[0]).ScrollBars);
             }
         }
     }

@@ -109,9 +109,13 @@ namespace Pelmevia.Mobile.Utility
         {
             Bitmap bmp = new Bitmap(this.txtMsg.Width, this.txtMsg.Height);
             Graphics graph = Graphics.FromImage(bmp);
-            Size strSize = MeasureString(this.txtMsg.Text, this.txtMsg.Font, bmp.Width, graph);
+            int totalHeight = 0;
+            foreach (string line in this.txtMsg.Text.Split('\n'))
+            {
+                totalHeight += MeasureString(line, this.txtMsg.Font, bmp.Width, graph).Height;
+            }
 
-            if (strSize.Height > this.txtMsg.Height)
+            if (totalHeight > this.txtMsg.Height)
             {
                 this.txtMsg.ScrollBars = ScrollBars.Vertical;
             }
@@ -124,7 +128,7 @@ namespace Pelmevia.Mobile.Utility
 
         /// <summary>
         /// Estimates wrapped text size by growing a line at each space until it is wider than
-        /// width, then adding one line height. Text without spaces gives a zero size.
+        /// width, then adding one line height. The last line adds one more line height.
         /// </summary>
         private Size MeasureString(string text, Font font, int width, Graphics g)
         {
@@ -132,6 +136,7 @@ namespace Pelmevia.Mobile.Utility
             int index = 0;
             int last_index = 0;
             string last_token = string.Empty;
+            text = text + " ";
             while (-1 != text.IndexOf(' ', index))
             {
                 // The candidate line runs from the current line start to the next space.
@@ -162,6 +167,7 @@ namespace Pelmevia.Mobile.Utility
                 index = text.IndexOf(' ', index) + 1;
                 last_token = strToken;
             }
+            final_size.Height += g.MeasureString("A", font).Height - 1;
             return final_size.ToSize();
         }
 
