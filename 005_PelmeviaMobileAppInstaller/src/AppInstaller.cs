@@ -471,7 +471,11 @@ namespace Pelmevia.Mobile.AppInstaller
         private int InstallDatabase()
         {
             int nErrorCode = 0;
-            if ((m_lstSDFFiles.Count > 0) && ( 0 == SDFFilesExist() ) )
+            if ((m_lstSDFFiles.Count > 0) && ((nErrorCode = SDFFilesExist()) != 0))
+            {
+                return nErrorCode;
+            }
+            if (m_lstSDFFiles.Count > 0)
             {
                 GetDataInstallPath();
 
@@ -795,6 +799,10 @@ namespace Pelmevia.Mobile.AppInstaller
                 {
                     sStorageFolderName = devPath.DataInstallPath;
                 }
+                else
+                {
+                    sStorageFolderName = "";
+                }
             }
             if (sStorageFolderName == "")
             {
@@ -1109,6 +1117,8 @@ namespace Pelmevia.Mobile.AppInstaller
         private int FilesExist()
         {
             int nErrorCode = 0;
+
+            m_lstFilesToInstallToDevice.Clear();
 
             // Check required file
             if (!Directory.Exists(m_sSourcePath))
@@ -1537,6 +1547,11 @@ namespace Pelmevia.Mobile.AppInstaller
 
             byte[] InBuf = new byte[0];
             byte[] OutBuf = new byte[0];
+
+            if (!m_rapi.DeviceFileExists(WINDOWS_PATH + RAPI_SERVER_DLL))
+            {
+                return sProcessList;
+            }
 
             m_rapi.Invoke(WINDOWS_PATH + RAPI_SERVER_DLL, "Running", InBuf, ref OutBuf);
 
