@@ -100,9 +100,8 @@ namespace Pelmevia.Mobile.AppInstaller
             else
                 ProgressPosition = 0;
 
-            // The bar shows ProgressValue as given here, not scaled by m_dStep, while
-            // ProgressIncrement scales it.
-            progressBar.Value = (int)ProgressValue;
+            // The bar shows ProgressValue scaled by m_dStep, as ProgressIncrement does.
+            progressBar.Value = ProgressPosition;
             lblProgress.Text = ProgressTitle + " " + ProgressValue.ToString() + " " +
                 ProgressOfText + " " + ProgressMax.ToString();
 
