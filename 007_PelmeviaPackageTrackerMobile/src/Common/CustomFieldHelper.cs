@@ -183,34 +183,34 @@ namespace Pelmevia.PackageTracker.Mobile.Common
                         label.Text = CurrentPackage.Usrdefnumber5.ToString();
                         break;
                     case "usrdeftext1":
-                        label.Text = CurrentPackage.Usrdeftext1.ToString();
+                        label.Text = CurrentPackage.Usrdeftext1;
                         break;
                     case "usrdeftext2":
-                        label.Text = CurrentPackage.Usrdeftext2.ToString();
+                        label.Text = CurrentPackage.Usrdeftext2;
                         break;
                     case "usrdeftext3":
-                        label.Text = CurrentPackage.Usrdeftext3.ToString();
+                        label.Text = CurrentPackage.Usrdeftext3;
                         break;
                     case "usrdeftext4":
-                        label.Text = CurrentPackage.Usrdeftext4.ToString();
+                        label.Text = CurrentPackage.Usrdeftext4;
                         break;
                     case "usrdeftext5":
-                        label.Text = CurrentPackage.Usrdeftext5.ToString();
+                        label.Text = CurrentPackage.Usrdeftext5;
                         break;
                     case "usrdeftext6":
-                        label.Text = CurrentPackage.Usrdeftext6.ToString();
+                        label.Text = CurrentPackage.Usrdeftext6;
                         break;
                     case "usrdeftext7":
-                        label.Text = CurrentPackage.Usrdeftext7.ToString();
+                        label.Text = CurrentPackage.Usrdeftext7;
                         break;
                     case "usrdeftext8":
-                        label.Text = CurrentPackage.Usrdeftext8.ToString();
+                        label.Text = CurrentPackage.Usrdeftext8;
                         break;
                     case "usrdeftext9":
-                        label.Text = CurrentPackage.Usrdeftext9.ToString();
+                        label.Text = CurrentPackage.Usrdeftext9;
                         break;
                     case "usrdeftext10":
-                        label.Text = CurrentPackage.Usrdeftext10.ToString();
+                        label.Text = CurrentPackage.Usrdeftext10;
                         break;
                 }
             }
