@@ -121,7 +121,7 @@ namespace Pelmevia.PackageTracker.Mobile
                 // rows on screen.
                 listViewRouteStops.Items.Clear();
                 int totalPackageCount = 0;
-                WtPackageRules packageRules = new WtPackageRules(WtPpcUtility.UserLoggedOn.UserID);
+                WtPackageRules packageRules = new WtPackageRules(WtPpcUtility.UserLoggedOn.CompanyID);
                 foreach (RouteStopInfo stop in stops)
                 {
                     ListViewItem lvi = new ListViewItem();
@@ -159,8 +159,7 @@ namespace Pelmevia.PackageTracker.Mobile
                 int lvIndex = listViewRouteStops.SelectedIndices[0];
                 object tag = listViewRouteStops.Items[lvIndex].Tag;
                 WtPackageRules packageRules = new WtPackageRules(WtPpcUtility.UserLoggedOn.CompanyID);
-                // Packages are fetched with the company id, while the count in LoadRouteStops uses
-                // the user id.
+                // Packages are fetched with the company id, as is the count in LoadRouteStops.
                 List<PackageRecipient> listPackages = packageRules.GetPackagesAtLocation((int)tag);
 
                 // Stops with no packages open no form and keep the selection where it is.
