@@ -53,7 +53,7 @@ namespace Pelmevia.PackageTracker.Mobile
                                 var tmp = fieldNames.Where(p => p.LabelId == lbl.LabelId).FirstOrDefault();
                                 if (tmp != null)
                                 {
-                                    strLabelValue = tmp.CustomerLabel;
+                                    strLabelValue = tmp.CustomerLabel ?? string.Empty;
                                 }
                             }
 
