@@ -889,7 +889,12 @@ namespace Pelmevia.PackageTracker.Mobile
             if( dtLastDataDownloadTime.HasValue && dtLastDataDownloadTime != null)
             {
                 DateTime dtLastDownload = dtLastDataDownloadTime.Value;
-                int nMinutesToClean = CompanyOptions.TimeMobileDataStale;
+                WtCompanyOptions options = CompanyOptions;
+                if (options == null)
+                {
+                    return false;
+                }
+                int nMinutesToClean = options.TimeMobileDataStale;
                  
                 if(nMinutesToClean < 1)
                 {

@@ -390,13 +390,14 @@ namespace Pelmevia.PackageTracker.Mobile
         }
 
         /// <summary>
-        /// Does nothing when no download has happened, so the label keeps its designer text.
+        /// Does nothing when no download has happened or the company options could not be loaded,
+        /// so the label keeps its designer text.
         /// </summary>
         private void RefreshLastSyncLabel()
         {
             if (Global.LastDataDownloadTime != null)
             {
-                if (Global.LastDataDownloadTime.HasValue)
+                if (Global.LastDataDownloadTime.HasValue && Global.CompanyOptions != null)
                 {
                     DateTime lastSyncDateTime = Global.LastDataDownloadTime.Value;
                     int timeMobileDataStale = Global.CompanyOptions.TimeMobileDataStale;
