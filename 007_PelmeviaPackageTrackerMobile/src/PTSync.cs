@@ -157,8 +157,8 @@ namespace Pelmevia.PackageTracker.Mobile
         }
 
         /// <summary>
-        /// Returns false both when nothing is pending and when the count query failed, because the
-        /// count swallows its exceptions and returns what it had counted so far.
+        /// Returns false when nothing is pending. A failed count query reports at least one row,
+        /// so a failure is treated as data to be synced.
         /// </summary>
         public static bool ThereIsDataToBeSynced(SqlCeConnection cecon)
         {
@@ -204,6 +204,7 @@ namespace Pelmevia.PackageTracker.Mobile
             catch (Exception ex)
             {
                 PelmeviaLogger.Log(WtLogLevel.Exception, "exception in CreateXMLSnapshotCount " + ex.Message);
+                iRows = Math.Max(iRows, 1);
             }
             finally
             {
