@@ -1572,6 +1572,7 @@ namespace Pelmevia.PackageTracker.Mobile
 
         protected override void ClickOKButton()
         {
+            SqlCeTransaction sqlTr = null;
             try
             {
                 WtPpcUtility.UserDidActivity();
@@ -1613,7 +1614,7 @@ namespace Pelmevia.PackageTracker.Mobile
                 // One transaction covers the guest recipient, the package row, the new pictures
                 // and the picture removals. If any step fails, the rollback below undoes all of
                 // them.
-                SqlCeTransaction sqlTr = WtPpcUtility.cnTr.BeginTransaction();
+                sqlTr = WtPpcUtility.cnTr.BeginTransaction();
                 if ( IsGuestRecipientSelected() )
                 {
                     WtRecipientRules recipRules = new WtRecipientRules(WtPpcUtility.UserLoggedOn.CompanyID);
@@ -1645,19 +1646,12 @@ namespace Pelmevia.PackageTracker.Mobile
                                 if (buf.Length > 0)
                                 {
                                     nRet = msRules.InsertPicture(pkg.PackageId, i, m_listPictures[i].FileName, buf, sqlTr);
-                                    // A camera picture's file is removed only after its bytes have
-                                    // gone into the insert. Browsed files belong to the user and
-                                    // are never deleted here.
-                                    if (nRet == (int)WtPackageRules.ReturnCode.Success && m_listPictures[i].IsTakenWithCamera)
-                                    {
-                                        File.Delete(m_listPictures[i].FileName);
-                                    }
                                 }
                             }
                         }
                         // Saved pictures that the user removed are deleted only here, inside the
                         // same transaction. Until then they stay in the database.
-                        if (m_listPictureIdsToDelete.Count > 0)
+                        if (nRet == (int)WtPackageRules.ReturnCode.Success && m_listPictureIdsToDelete.Count > 0)
                         {
                             nRet = msRules.RemovePictures(pkg.PackageId, m_listPictureIdsToDelete, sqlTr);
                         }
@@ -1669,6 +1663,9 @@ namespace Pelmevia.PackageTracker.Mobile
                         // This marks the local transaction database as changed so it is picked up
                         // for sync.
                         Global.IsTransactionSdfDirty = true;
+                        // Camera files are removed only once their pictures are committed.
+                        // Browsed files belong to the user and are never deleted here.
+                        CleanUpPictures();
                         if (chkPrintBarcode.Checked)
                         {
                             PrintLabel(1, pkg.TrackNumber);
@@ -1731,6 +1728,13 @@ namespace Pelmevia.PackageTracker.Mobile
             {
                 PelmeviaLogger.Log( WtLogLevel.wLogError, "Receive.ClickOKButton() : " + ex.ToString() );
                 MessageBox.Show("Error saving package. " + ex.Message);
+            }
+            finally
+            {
+                if (sqlTr != null)
+                {
+                    sqlTr.Dispose();
+                }
             }
             // This runs after a save attempt or after an exception. The early returns for failed
             // checks, a null package or failed custom data leave the method first and skip it.
@@ -2226,7 +2230,7 @@ namespace Pelmevia.PackageTracker.Mobile
             
             // The site id is derived from the location. Without a location, the location, site and
             // route ids all go out as 0.
-            if ( m_nSelectedLocationId != 0 )
+            if ( m_nSelectedLocationId > 0 )
             {
                 pkg.LocationId = m_nSelectedLocationId;
                 WtLocationRules msRules = new WtLocationRules(WtPpcUtility.UserLoggedOn.CompanyID);
