@@ -713,6 +713,15 @@ namespace Pelmevia.PackageTracker.Mobile
             wtControlPack.CtlName = cbLocation.Name;
             ControlList.Add(wtControlPack);
             lblLocation.Click += new EventHandler(LabelControlObj_Click);
+
+            wtControlPack = new WtControl();
+            wtControlPack.ControlObj = cbTitle;
+            wtControlPack.LabelControlObj = lblTitle;
+            wtControlPack.CtlEnabled = true;
+            wtControlPack.CtlPinned = false;
+            wtControlPack.CtlName = cbTitle.Name;
+            ControlList.Add(wtControlPack);
+            lblTitle.Click += new EventHandler(LabelControlObj_Click);
         }
 
         private void AttachClickEventForCustomFields()
