@@ -75,6 +75,8 @@ namespace Pelmevia.PackageTracker.Mobile.Rules
                 user.UserLogon = sUserName;
                 user.AddKeyField("user_password");
                 user.UserPassword = sPassword;
+                user.AddKeyField("record_status");
+                user.RecordStatus = 1;
 
                 if (user.Retrieve(WtPpcUtility.cnData))
                 {
