@@ -342,14 +342,19 @@
                 WtSqlResults loResults = loSelect.ExecuteSql(WtPpcUtility.cnData);
                 DataColumn loSiteColumn = new DataColumn("site_name", typeof(string));
                 loTable.Columns.Add(loSiteColumn);
-                // site_name is the primary key, so two sites with the same name make Rows.Add
-                // throw, and the table stops at the rows added before the duplicate.
+                // site_name is the primary key, so a name already in the table is listed once
+                // and later sites with the same name are skipped.
                 loTable.PrimaryKey = new DataColumn[] { loSiteColumn };
 
                 for (int i = 0; i < loResults.RowCount; i++)
                 {
+                    string sSiteName = loResults.GetValueAsString("site_name", i);
+                    if (loTable.Rows.Contains(sSiteName))
+                    {
+                        continue;
+                    }
                     DataRow loRow = loTable.NewRow();
-                    loRow["site_name"] = loResults.GetValueAsString("site_name", i);
+                    loRow["site_name"] = sSiteName;
                     loTable.Rows.Add(loRow);
                 }
             }
