@@ -140,6 +140,8 @@ namespace Pelmevia.Tests
                 WtPackageRules rules = new WtPackageRules(WtPpcUtility.UserLoggedOn.CompanyID);
                 Package found = rules.SearchPackages(package.TrackNumber, false).Single();
                 Assert.Equal("Ann", found.FirstName);
+                // The received list joins the transactions, which have the same column names.
+                Assert.Contains(rules.SearchPackages(package.TrackNumber, true), p => p.PackageId == package.PackageId);
 
                 rules.IncludeTransactions = true;
                 Package detail = rules.LoadPackage(found.PackageId);

@@ -105,11 +105,13 @@ namespace Pelmevia.PackageTracker.Mobile.Rules
         if (package.PackageId == 0)
         {
           oldPackage.AddKeyField(WtPackage.DBField.TrackNumber);
+          oldPackage.AddKeyField(WtPackage.DBField.CompanyId);
+          oldPackage.AddKeyField(WtPackage.DBField.RecordStatus);
           oldPackage.TrackNumber = package.TrackNumber;
 
           // A new package is inserted only when no row with this track number is found. The lookup
-          // is keyed on track number alone, so the company, processor and record status copied
-          // above are not part of the key.
+          // is keyed on track number, company and record status, so the processor copied above is
+          // not part of the key.
           if (oldPackage.Retrieve(WtPpcUtility.cnTr, sqlTrans) == false)
           {
             package.PackageId = Global.GetNewId("package");
@@ -712,14 +714,14 @@ namespace Pelmevia.PackageTracker.Mobile.Rules
             {
                 // Single quotes are doubled so the term stays inside the LIKE literal. Example:
                 // O'Neil becomes O''Neil.
-                string sWhere = WtPackage.DBField.TrackNumber + " LIKE '%" + sSearchTerm.Replace("'", "''") + "%'";
+                string sWhere = WtPackage.ObjectName + '.' + WtPackage.DBField.TrackNumber + " LIKE '%" + sSearchTerm.Replace("'", "''") + "%'";
 
                 WtRecipientRules recRules = new WtRecipientRules(WtPpcUtility.UserLoggedOn.CompanyID);
                 List<int> listRecipientIds = recRules.GetRecipientIdList(sSearchTerm);
 
                 if (listRecipientIds.Count > 0)
                 {
-                    sWhere +=" OR "+WtPackage.DBField.RecipientId+" IN (" + string.Join(",", listRecipientIds.Select(id => id.ToString()).ToArray()) + ")";
+                    sWhere +=" OR "+WtPackage.ObjectName + '.' + WtPackage.DBField.RecipientId+" IN (" + string.Join(",", listRecipientIds.Select(id => id.ToString()).ToArray()) + ")";
                 }
 
                 WtRouteRules routeRules = new WtRouteRules(WtPpcUtility.UserLoggedOn.CompanyID);
@@ -727,26 +729,26 @@ namespace Pelmevia.PackageTracker.Mobile.Rules
 
                 if (listRouteIds.Count > 0)
                 {
-                    sWhere +=" OR "+WtPackage.DBField.RouteId+" IN (" + string.Join(",", listRouteIds.Select(id => id.ToString()).ToArray()) + ")";
+                    sWhere +=" OR "+WtPackage.ObjectName + '.' + WtPackage.DBField.RouteId+" IN (" + string.Join(",", listRouteIds.Select(id => id.ToString()).ToArray()) + ")";
                 }
                 WtLocationRules locationRules = new Rules.WtLocationRules(WtPpcUtility.UserLoggedOn.CompanyID);
                 List<int> listSiteIds = locationRules.GetSiteIdList(sSearchTerm);
 
                 if (listSiteIds.Count > 0)
                 {
-                    sWhere +=" OR "+WtPackage.DBField.SiteId+" IN (" + string.Join(",", listSiteIds.Select(id => id.ToString()).ToArray()) + ")";
+                    sWhere +=" OR "+WtPackage.ObjectName + '.' + WtPackage.DBField.SiteId+" IN (" + string.Join(",", listSiteIds.Select(id => id.ToString()).ToArray()) + ")";
                 }
 
                 List<int> listLocationIds = locationRules.GetLocationIdList(sSearchTerm);
                 if (listLocationIds.Count > 0)
                 {
-                    sWhere +=" OR "+WtPackage.DBField.LocationId+" IN (" + string.Join(",", listLocationIds.Select(id => id.ToString()).ToArray()) + ")";
+                    sWhere +=" OR "+WtPackage.ObjectName + '.' + WtPackage.DBField.LocationId+" IN (" + string.Join(",", listLocationIds.Select(id => id.ToString()).ToArray()) + ")";
                 }
 
                 List<int> listStatusIds = GetStatusIdList(sSearchTerm);
                 if (listStatusIds.Count > 0)
                 {
-                    sWhere += " OR " + WtPackage.DBField.PackageStatusId + " IN (" + string.Join(",", listStatusIds.Select(id => id.ToString()).ToArray()) + ")";
+                    sWhere += " OR " + WtPackage.ObjectName + '.' + WtPackage.DBField.PackageStatusId + " IN (" + string.Join(",", listStatusIds.Select(id => id.ToString()).ToArray()) + ")";
                 }
 
                 if (sWhere != string.Empty)
