@@ -919,9 +919,9 @@ public class SearchForm : ScannableBaseForm
             {
                 ListViewItem lvi = this.SearchListView.Items[this.SearchListView.SelectedIndices[0]];
                 this.SelectedValue = lvi.Text;
-                // Tag is unboxed as an int. Site rows get no Tag in LoadSiteInfo, so this line
-                // needs a Tag on every row.
-                this.SelectedId = (int)lvi.Tag;
+                // Tag is unboxed as an int. Rows without a Tag (site, custom field and separator
+                // rows) give -1.
+                this.SelectedId = lvi.Tag != null ? (int)lvi.Tag : -1;
 
                 // check for line
                 if (this.SelectedValue == LINE_SEPERATOR)
@@ -1585,8 +1585,11 @@ public class SearchForm : ScannableBaseForm
         {
             if (this.m_SearchType == WtObjectType.Recipient)
             {
-                // Indexes SelectedIndices[0] without checking the count, so the edit button
-                // depends on SetupButtons keeping it disabled while no row is focused.
+                // Nothing happens when no row is selected, even if a row still has focus.
+                if (this.SearchListView.SelectedIndices.Count == 0)
+                {
+                    return;
+                }
                 ListViewItem lvi = this.SearchListView.Items[this.SearchListView.SelectedIndices[0]];
                 this.SelectedValue = lvi.Text;
                 if (this.SelectedValue == LINE_SEPERATOR)
