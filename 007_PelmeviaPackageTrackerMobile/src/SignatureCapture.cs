@@ -231,8 +231,8 @@ namespace Pelmevia.PackageTracker.Mobile
 
             IsSignatureDrawn = true;
 
-            Graphics g = pictureBoxSignature.CreateGraphics();
-            g.DrawLine(pen, x1, y1, x2, y2);
+            using (Graphics g = pictureBoxSignature.CreateGraphics())
+                g.DrawLine(pen, x1, y1, x2, y2);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace Pelmevia.PackageTracker.Mobile
                 }
                 else
                 {
-                    bmpSignature = m_bmpTempSignature;
+                    bmpSignature = new Bitmap(m_bmpTempSignature);
                 }
 
                 // The baseline has to be removed before rotating, because
@@ -478,7 +478,7 @@ namespace Pelmevia.PackageTracker.Mobile
                     // With a pen width of 4, the columns checked run from startX-2 up to startX+1.
                     for (int j = (startX - (int)(penBaseLine.Width / 2)); j < startX + penBaseLine.Width / 2; j++)
                     {
-                        if (bitmapCapturedSignature.GetPixel(j, i).Equals(penBaseLine.Color))
+                        if (bitmapCapturedSignature.GetPixel(j, i).ToArgb() == penBaseLine.Color.ToArgb())
                             bitmapCapturedSignature.SetPixel(j, i, Color.White);
                     }
                 }
