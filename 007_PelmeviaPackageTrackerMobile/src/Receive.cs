@@ -1659,7 +1659,7 @@ namespace Pelmevia.PackageTracker.Mobile
 
                     if (nRet == (int)WtPackageRules.ReturnCode.Success)
                     {
-                        ((System.Data.Common.DbTransaction)sqlTr).Commit();
+                        sqlTr.Commit();
                         // This marks the local transaction database as changed so it is picked up
                         // for sync.
                         Global.IsTransactionSdfDirty = true;
@@ -1691,13 +1691,13 @@ namespace Pelmevia.PackageTracker.Mobile
                     }
                     else
                     {
-                        ((System.Data.Common.DbTransaction)sqlTr).Rollback();
+                        sqlTr.Rollback();
                         MessageBox.Show("Error saving package.", WtLanguageStrings.PACKAGETRACKER_PPC_ERROR_TITLE);
                     }
                 }
                 else
                 {
-                    ((System.Data.Common.DbTransaction)sqlTr).Rollback();
+                    sqlTr.Rollback();
                     // All these branches run after the rollback, so nothing from this attempt is
                     // kept whichever message is shown.
                     switch (nRet)
