@@ -250,7 +250,7 @@ namespace Pelmevia.IPSyncMobile
                 return;
             // The error text is built on the dialog's thread because the callback arrives from the
             // engine's thread.
-            Control uiHandle = m_progressDlg; uiHandle.Invoke(new System.EventHandler(UpdateStatusText), new object[] { errorList, System.EventArgs.Empty });
+            m_progressDlg.Invoke(new System.EventHandler(UpdateStatusText), new object[] { errorList, System.EventArgs.Empty });
             m_progressDlg.UpdateProgress();
             m_progressDlg.ShowRetry(true);
             m_progressDlg.ShowClose(true);
