@@ -44,7 +44,7 @@ namespace Pelmevia.PackageTracker.Mobile
             opMan.Title = Text;
 
             IPSyncOperation connect = new IPSyncOperation();
-            connect.Command = -10000;
+            connect.Command = (int)IPSyncMobile.IPSyncMobile.IPSyncInternalFunc.ConnectService;
             connect.CommandSpecified = true;
             connect.OperationName = WtLanguageStrings.IPSYNC_PROGRESS_CONNECTING;
             IPSyncOperation download = new IPSyncOperation();

@@ -531,9 +531,8 @@ namespace Pelmevia.PackageTracker.Mobile
                 else
                 {
                     // When the snapshot is invalid this operation's command is replaced,
-                    // presumably so it is not sent as a push, and a fresh push is queued to try
-                    // again.
-                    op.Command = -10001;
+                    // so it is not sent as a push, and a fresh push is queued to try again.
+                    op.Command = (int)IPSyncMobile.IPSyncMobile.IPSyncInternalFunc.nop_Ignore;
                     op.CommandSpecified = true;
 
                     PushTransactions();
@@ -933,7 +932,7 @@ namespace Pelmevia.PackageTracker.Mobile
 
             //establish a connection
             var op0 = new IPSyncOperation();
-            op0.Command = -10000;
+            op0.Command = (int)IPSyncMobile.IPSyncMobile.IPSyncInternalFunc.ConnectService;
             op0.CommandSpecified = true;
             op0.OperationName = WtLanguageStrings.IPSYNC_PROGRESS_CONNECTING;
             getOps.Add(op0);
@@ -1013,7 +1012,7 @@ namespace Pelmevia.PackageTracker.Mobile
                 //establish a connection
                 var requestOps = new List<IPSyncOperation>();
                 var op0 = new IPSyncOperation();
-                op0.Command = -10000;
+                op0.Command = (int)IPSyncMobile.IPSyncMobile.IPSyncInternalFunc.ConnectService;
                 op0.CommandSpecified = true;
                 op0.OperationName = WtLanguageStrings.IPSYNC_PROGRESS_CONNECTING;
                 requestOps.Add(op0);
