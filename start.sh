@@ -31,12 +31,12 @@ case "${1:-device}" in
   device)
     start_server
     display
-    cd "$top/007_PelmeviaPackageTrackerMobile/bin/Debug"
+    cd "$top/Pelmevia.PackageTracker.Mobile/bin/Debug"
     exec mono Pelmevia.PackageTracker.Mobile.exe ;;
   installer)
     start_server
     display
-    cd "$top/006_PelmeviaPackageTrackerMobileInst/bin/Debug"
+    cd "$top/Pelmevia.PackageTracker.MobileInstaller/bin/Debug"
     export RAPI_DEVICE=${RAPI_DEVICE:-$PWD/Device}
     mkdir -p "$RAPI_DEVICE"
     exec mono Pelmevia.PackageTracker.MobileInstaller.exe ;;
