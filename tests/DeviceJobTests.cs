@@ -127,6 +127,12 @@ namespace Pelmevia.Tests
 
                 Assert.Contains("^FD1Z4711^XZ", printer.Received());
             }
+            // The add-transaction label has a file of its own; without it, its built-in template.
+            WtPrinterZPLTemplate tranLabel = new WtPrinterZPLTemplate();
+            tranLabel.PrintTemplateFile = WtPrinterZPLTemplate.ADDTRANLABELTEMPLATEFILE;
+            tranLabel.LoadTemplate();
+            tranLabel.SetValue("#ITEMNUMBER#", "1Z4711");
+            Assert.Contains("^FD>:1Z4711^FS", tranLabel.GetString());
             File.Delete(WtPrinterCommand.ConfigFile);
         }
 

@@ -13,7 +13,7 @@ namespace Pelmevia.PackageTracker.Mobile
     public class WtPrinterZPLTemplate
     {
         public static string ITEMLABELTEMPLATEFILE = "i_ItemNumber.txt";
-        public static string ADDTRANLABELTEMPLATEFILE = "i_ItemNumber.txt";
+        public static string ADDTRANLABELTEMPLATEFILE = "i_AddTran.txt";
 
 
 
