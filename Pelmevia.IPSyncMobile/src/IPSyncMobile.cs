@@ -251,7 +251,7 @@ namespace Pelmevia.IPSyncMobile
                 Log("ServicePassword = ********");
                 Log("ServiceTimeout = " + m_Configuration.ServiceTimeout.ToString());
                 Log("ServiceURL = " + m_Configuration.ServiceURL);
-                m_queueOperations = new Queue();
+                m_queueOperations = Queue.Synchronized(new Queue());
                 m_bRunning = true;
                 m_bIPSyncRunning = true;
 
